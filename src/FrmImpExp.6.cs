@@ -690,6 +690,7 @@ namespace EksportImport
             this.txtSeparatorOtherChar.TabIndex = 16;
             this.txtSeparatorOtherChar.TabStop = false;
             this.tlTp.SetToolTip(this.txtSeparatorOtherChar, "Separator oddzielania kolumn.");
+            this.txtSeparatorOtherChar.TextChanged += new System.EventHandler(this.txtSeparatorOtherChar_TxtChenged);
             // 
             // rdbSeparatorOther
             // 

@@ -107,7 +107,7 @@ namespace EksportImport
                     _handle = Marshal.AllocHGlobal(_count * size);
         
                     //copy all the data into the unmanaged mem block for the marshal to use
-                    int ptr = (int)_handle;
+                    long ptr = (long)_handle;
                     foreach(Recipient r in outer)
                     {
                         MapiMailMessage.MAPIHelperInterop.MapiRecipDesc md = r.GetInteropRepresentation();
@@ -138,7 +138,7 @@ namespace EksportImport
                     //release the mem
                     Type t = typeof(MapiMailMessage.MAPIHelperInterop.MapiRecipDesc);
                     int size = Marshal.SizeOf(t);
-                    int ptr = (int)_handle;
+                    long ptr = (long)_handle;
                     for(int i = 0; i < _count; i++)
                     {
                         Marshal.DestroyStructure((IntPtr)ptr, t);
