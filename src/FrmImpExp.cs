@@ -205,6 +205,9 @@ namespace EksportImport
         public FrmImpExp()
         {
             InitializeComponent();
+            // KonfiguracjaModulow binds these pages' schema lists while they are out of tabControl1;
+            // under Mono they would lose the list when added back without the form's BindingContext.
+            tpImport.BindingContext = tpEksportXml.BindingContext = BindingContext;
         }
 
 

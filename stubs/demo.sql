@@ -87,7 +87,7 @@ UPDATE MAGEXT_ks_konf_ie_server SET wartosc = 'eksport@example.com' WHERE kod = 
 UPDATE MAGEXT_ks_konf_ie_server SET wartosc = 'eksport' WHERE kod = 'SMTP_Uzytkownik';
 UPDATE MAGEXT_ks_konf_ie_server SET wartosc = 'haslo' WHERE kod = 'SMTP_Haslo';
 UPDATE MAGEXT_ks_konf_ie_server SET wartosc = 'Eksport danych' WHERE kod = 'SMTP_Temat';
-UPDATE MAGEXT_ks_konf_ie_server SET tresc = 'W załączniku eksport danych.' WHERE kod = 'SMTP_Tresc';
+UPDATE MAGEXT_ks_konf_ie_server SET tresc = 'Eksport danych w zalaczniku.' WHERE kod = 'SMTP_Tresc';
 UPDATE MAGEXT_ks_konf_ie_server SET wartosc = '127.0.0.1:2121' WHERE kod = 'FTP_Serwer';
 UPDATE MAGEXT_ks_konf_ie_server SET wartosc = 'eksport' WHERE kod = 'FTP_Uzytkownik';
 UPDATE MAGEXT_ks_konf_ie_server SET wartosc = 'haslo' WHERE kod = 'FTP_Haslo';

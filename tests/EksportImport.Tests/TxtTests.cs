@@ -1,0 +1,90 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EksportImport.Tests
+{
+    public class TxtTests : IClassFixture<Erp>
+    {
+        readonly Erp erp;
+        public TxtTests(Erp erp) { this.erp = erp; }
+
+        [Fact]
+        public void Export_WritesTheProcedureRows_WithHeaderSeparatorAndEncoding()
+        {
+            string utf8 = erp.InDir("towary.csv"), cp1250 = erp.InDir("towary1250.txt");
+            Ui.Run(() =>
+            {
+                FrmImpExp form = erp.Open();
+                form.Get<TextBox>("exTxtSciezka").Text = utf8;
+                form.Press("Eksport_Click");
+                Assert.True(Ui.Said("Wyeksportowano dane do pliku."), string.Join("|", Ui.Messages));
+
+                form.Get<RadioButton>("rbWindows1250").Checked = true;
+                form.Get<RadioButton>("rdbTab").Checked = true;
+                form.Get<CheckBox>("chkFirstRowColumnNames").Checked = false;
+                form.Get<TextBox>("exTxtSciezka").Text = cp1250;
+                form.Press("Eksport_Click");
+            });
+            string[] lines = File.ReadAllLines(utf8, Encoding.UTF8);
+            Assert.Equal("kod;nazwa;cena;opis", lines[0]);
+            Assert.Equal(new[] { "T001", "T002", "T003" }, lines.Skip(1).Select(l => l.Split(';')[0]));
+            Assert.StartsWith("T002;Łańcuch;", lines[2]);
+            Assert.EndsWith(";", lines[2]);
+            Assert.StartsWith("T001\tŚruba M6\t", File.ReadAllLines(cp1250, Encoding.GetEncoding(1250))[0]);
+        }
+
+        [Fact]
+        public void Import_WithHeader_StripsQualifier_SkipsOddLines_ThenRunsTheProcedure()
+        {
+            string file = erp.InDir("import_naglowek.txt");
+            File.WriteAllText(file, "\"kod\";\"nazwa\";\"cena\"\n\"A1\";\"Śruba\";\"1,5\"\nzla;linia\n\"A2\";\"Nakrętka\";\"2\"\n", new UTF8Encoding(false));
+            Ui.Run(() =>
+            {
+                FrmImpExp form = erp.Open();
+                form.Get<TextBox>("txtImpTxtciezka").Text = file;
+                form.Press("btnSave_Direct_Click");
+                Assert.True(Ui.Said("Zaimportowano 2 wierszy do tabeli MAGEXT_IMP_Towary."), string.Join("|", Ui.Messages));
+                Assert.True(Ui.Said("Wykonano procedurę SQL po imporcie danych"));
+            });
+            Assert.Equal(new[] { "A1|Śruba|1,5", "A2|Nakrętka|2" }, erp.Rows("select kod, nazwa, cena from MAGEXT_IMP_Towary").Select(r => string.Join("|", r)));
+            Assert.Equal(2, erp.Rows("select * from towar_imp").Count);
+        }
+
+        [Fact]
+        public void Import_WithoutHeader_LoadsEveryLineIntoNumberedColumns()
+        {
+            string file = erp.InDir("import_bez.txt");
+            File.WriteAllText(file, "B1;Młotek;30\nB2;Łańcuch;12\n", new UTF8Encoding(false));
+            Ui.Run(() =>
+            {
+                FrmImpExp form = erp.Open();
+                form.Get<CheckBox>("ckbxNaglowkiKolumn").Checked = false;
+                form.Get<TextBox>("txtImpTxtciezka").Text = file;
+                form.Press("btnSave_Direct_Click");
+                Assert.True(Ui.Said("Wykonano procedurę SQL po imporcie danych"), string.Join("|", Ui.Messages));
+            });
+            Assert.Equal(new[] { "B1|Młotek|30", "B2|Łańcuch|12" }, erp.Rows("select Kolumna_0, Kolumna_1, Kolumna_2 from MAGEXT_IMP_Towary").Select(r => string.Join("|", r)));
+            Assert.Equal("B1", erp.Rows("select kod from towar_imp order by kod")[0][0]);
+        }
+
+        [Fact]
+        public void Import_AddsTheUserIdToTheTable_AndStopsAtTheDataWithoutAProcedure()
+        {
+            string file = erp.InDir("import_id.txt");
+            File.WriteAllText(file, "kod;nazwa\nC1;Klucz\n");
+            Ui.Run(() =>
+            {
+                FrmImpExp form = erp.Open();
+                form.Get<CheckBox>("ckbxDodIDUsrToNagTab").Checked = true;
+                form.Get<TextBox>("impTxtNazwaProc").Text = "";
+                form.Get<TextBox>("txtImpTxtciezka").Text = file;
+                form.Press("btnSave_Direct_Click");
+                Assert.True(Ui.Said("Nie podano nazwy procedury.\r\nProces zakończył się na imporcie danych."), string.Join("|", Ui.Messages));
+            });
+            Assert.Equal("C1", erp.Rows("select kod from MAGEXT_IMP_Towary_3000001")[0][0]);
+        }
+    }
+}
