@@ -166,13 +166,13 @@ namespace SqlServerStandIn
         {
             int dbOffset = BitConverter.ToUInt16(m, 68), dbLength = BitConverter.ToUInt16(m, 70);
             string database = dbLength > 0 ? Encoding.Unicode.GetString(m, dbOffset, dbLength * 2) : "master";
-            WriteEnvChange(1, Utf16Bytes(database, true), Utf16Bytes("master", true));
+            WriteEnvChange(1, Utf16Bytes(database), Utf16Bytes("master"));
             WriteEnvChange(7, Prefixed(Collation), new byte[] { 0 });
-            WriteEnvChange(4, Utf16Bytes(PacketSize.ToString(), true), Utf16Bytes(PacketSize.ToString(), true));
+            WriteEnvChange(4, Utf16Bytes(PacketSize.ToString()), Utf16Bytes(PacketSize.ToString()));
             MemoryStream ack = new MemoryStream();
             ack.WriteByte(1);
             ack.Write(new byte[] { 0x74, 0, 0, 0x04 }, 0, 4);
-            byte[] name = Utf16Bytes("Microsoft SQL Server", true);
+            byte[] name = Utf16Bytes("Microsoft SQL Server");
             ack.Write(name, 0, name.Length);
             ack.Write(new byte[] { 15, 0, 0x07, 0xD0 }, 0, 4);
             output.WriteByte(0xAD);
@@ -445,7 +445,7 @@ namespace SqlServerStandIn
                             output.Write(Collation, 0, 5);
                             break;
                     }
-                    byte[] name = Utf16Bytes(c.Name, true);
+                    byte[] name = Utf16Bytes(c.Name);
                     output.Write(name, 0, name.Length);
                 }
                 foreach (object[] row in result.Rows)
@@ -501,7 +501,7 @@ namespace SqlServerStandIn
             byte[] text = Encoding.Unicode.GetBytes(e.Message);
             body.Write(BitConverter.GetBytes((ushort)(text.Length / 2)), 0, 2);
             body.Write(text, 0, text.Length);
-            byte[] server = Utf16Bytes("localhost", true);
+            byte[] server = Utf16Bytes("localhost");
             body.Write(server, 0, server.Length);
             body.WriteByte(0);  // procedure name
             body.Write(BitConverter.GetBytes(1), 0, 4);
@@ -533,10 +533,10 @@ namespace SqlServerStandIn
             output.WriteByte((byte)(value >> 8));
         }
 
-        static byte[] Utf16Bytes(string text, bool bytePrefixed)
+        /// <summary>B_VARCHAR: a character count byte, then UTF-16.</summary>
+        static byte[] Utf16Bytes(string text)
         {
-            byte[] data = Encoding.Unicode.GetBytes(text);
-            return bytePrefixed ? Prefixed(data, (byte)text.Length) : data;
+            return Prefixed(Encoding.Unicode.GetBytes(text), (byte)text.Length);
         }
 
         static byte[] Prefixed(byte[] data)
