@@ -149,8 +149,6 @@ namespace EksportImport
                 }
                 else
                 {
-                    // Only the MAPI path adds _plik as an attachment. This message carries just
-                    // the subject and body.
                     MailMessage mail = new MailMessage();
                     // Converting an empty or non-numeric port throws FormatException, which ends
                     // in the silent outer catch.
@@ -161,6 +159,7 @@ namespace EksportImport
                     mail.To.Add(_adresDo);
                     mail.Subject = temat;
                     mail.Body = tresc;
+                    mail.Attachments.Add(new Attachment(_plik));
                     client.Port = Convert.ToInt32(port);
                     client.Credentials = new NetworkCredential(uzytkownik, haslo);
                     client.EnableSsl = Ssl;
@@ -173,6 +172,7 @@ namespace EksportImport
                     {
                         MessageBox.Show("Wystąpił błąd: " + ex.ToString(), "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
+                    mail.Attachments.Dispose();
                 }
 
             }

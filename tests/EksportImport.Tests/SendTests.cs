@@ -25,19 +25,25 @@ namespace EksportImport.Tests
         }
 
         [Fact]
-        public void ExportSentBySmtp_ArrivesWithSubjectAndBody()
+        public void ExportSentBySmtp_ArrivesWithSubjectBodyAndFile()
         {
             int port = Erp.FreePort();
             StringBuilder received = new StringBuilder();
             erp.Server("-m aiosmtpd -n -l 127.0.0.1:" + port, port, received);
             erp.Exec("UPDATE MAGEXT_ks_konf_ie_server SET wartosc = '" + port + "' WHERE kod = 'SMTP_Port'");
             erp.Exec("UPDATE MAGEXT_ks_konf_ie_server SET wartosc = '0' WHERE kod = 'SMTP_DomyslnyEmail'");
-            ExportAndSend(erp.InDir("smtp.csv"), true);
+            string file = erp.InDir("smtp.csv");
+            ExportAndSend(file, true);
+            ExportAndSend(file, true);
             Assert.True(Ui.Said("Wysłano wiadomość email"), string.Join("|", Ui.Messages));
             string mail = received.ToString();
             Assert.Contains("Subject: Eksport danych", mail);
             Assert.Contains("odbiorca@example.com", mail);
             Assert.Contains("Eksport danych w zalaczniku.", mail);
+            Assert.Contains("name=smtp.csv", mail);
+            // Sent twice: the first message must not keep the file from the next export.
+            string[] parts = mail.Replace("\r", "").Replace("\n", "").Split(new[] { Convert.ToBase64String(File.ReadAllBytes(file)) }, StringSplitOptions.None);
+            Assert.Equal(3, parts.Length);
         }
 
         [Fact]
