@@ -9,7 +9,7 @@ INSERT INTO firma VALUES (1, '123-456-78 90', 'Firma Demo sp. z o.o.');
 CREATE TABLE kontrahent (ID_OBIEKTU int, nazwa varchar(100), e_mail varchar(100));
 INSERT INTO kontrahent VALUES (225, 'Odbiorca Demo', 'odbiorca@example.com');
 CREATE TABLE towar (ID_FIRMY int, ID_MAGAZYNU int, kod varchar(20), nazwa varchar(100), cena real, opis varchar(100));
-INSERT INTO towar VALUES (1, 1, 'T001', 'Śruba M6', 0.25, 'ocynk');
+INSERT INTO towar VALUES (1, 1, 'T001', 'Śruba M6', 0.05, 'ocynk');
 INSERT INTO towar VALUES (1, 1, 'T002', 'Łańcuch', 12.5, NULL);
 INSERT INTO towar VALUES (1, 1, 'T003', 'Młotek', 30, 'stal');
 INSERT INTO towar VALUES (1, 2, 'T004', 'Żarówka', 4.75, 'magazyn 2');

@@ -268,7 +268,8 @@ namespace SqlServerStandIn
             if (v == null || v is DBNull) return DBNull.Value;
             if (v is bool) return (bool)v ? 1L : 0L;
             if (v is byte || v is short || v is int || v is long || v is sbyte || v is ushort || v is uint) return Convert.ToInt64(v);
-            if (v is float || v is double || v is decimal) return Convert.ToDouble(v);
+            if (v is float) return double.Parse(((float)v).ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            if (v is double || v is decimal) return Convert.ToDouble(v);
             if (v is DateTime) return ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             if (v is byte[]) return Encoding.UTF8.GetString((byte[])v);
             return v.ToString();

@@ -31,6 +31,7 @@ namespace EksportImport.Tests
             string[] lines = File.ReadAllLines(utf8, Encoding.UTF8);
             Assert.Equal("kod;nazwa;cena;opis", lines[0]);
             Assert.Equal(new[] { "T001", "T002", "T003" }, lines.Skip(1).Select(l => l.Split(';')[0]));
+            Assert.Equal("T001;Śruba M6;" + 0.05f + ";ocynk", lines[1]);
             Assert.StartsWith("T002;Łańcuch;", lines[2]);
             Assert.EndsWith(";", lines[2]);
             Assert.StartsWith("T001\tŚruba M6\t", File.ReadAllLines(cp1250, Encoding.GetEncoding(1250))[0]);
