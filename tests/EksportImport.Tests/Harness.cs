@@ -100,13 +100,14 @@ namespace EksportImport.Tests
 
     /// <summary>
     /// A fresh demo ERP database behind the SQL Server stand-in on its own port, and the session the
-    /// ERP's start arguments give. The rates server stand-in is reached through http_proxy.
+    /// ERP's start arguments give. The rates server stand-in, reached through http_proxy, runs and stops
+    /// with it.
     /// </summary>
     public class Erp : IDisposable
     {
         public static readonly string Root = FindRoot();
         public static readonly string StubsOut = Environment.GetEnvironmentVariable("STUBS_OUT") ?? Path.GetTempPath();
-        static readonly Process Nbp;
+        static readonly int NbpPort = FreePort();
         readonly TdsServer server;
         readonly List<Process> processes = new List<Process>();
         public readonly string Dir;
@@ -114,11 +115,8 @@ namespace EksportImport.Tests
 
         static Erp()
         {
-            int port = FreePort();
-            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + NbpPort);
             Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
-            Nbp = Python(Path.Combine(Root, "stubs", "nbp_server.py") + " " + port, null);
-            WaitForPort(port);
         }
 
         public Erp()
@@ -140,11 +138,12 @@ namespace EksportImport.Tests
             Members.Session("BazaDanych", "ERP");
             Members.Session("Conn", Conn);
             Members.Session("ExtraFlag", false);
+            Server(Path.Combine(Root, "stubs", "nbp_server.py") + " " + NbpPort, NbpPort, null);
         }
 
         public void Dispose()
         {
-            foreach (Process p in processes) { try { p.Kill(); } catch (InvalidOperationException) { } }
+            foreach (Process p in processes) { try { p.Kill(); p.WaitForExit(); } catch (InvalidOperationException) { } }
             server.Dispose();
         }
 
@@ -190,7 +189,7 @@ namespace EksportImport.Tests
             return rows;
         }
 
-        /// <summary>Starts a Debian python3 server (SMTP, FTP) that stops with this database.</summary>
+        /// <summary>Starts a python3 server (rates, SMTP, FTP) that stops with this database.</summary>
         public Process Server(string arguments, int port, System.Text.StringBuilder output)
         {
             Process p = Python(arguments, output);
