@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Windows.Forms;
 
 namespace EksportImport
@@ -35,7 +36,7 @@ namespace EksportImport
         [Obsolete("Do zmiany waproking")]
         static void Main()
         {
-            string[] pArgs = new string[10];            
+            string[] pArgs = new string[Math.Max(10, System.Environment.GetCommandLineArgs().Length)];            
             int zm = 0;
 
             #region Zmienne wejsciowe            
@@ -48,7 +49,10 @@ namespace EksportImport
             }
             if (pArgs[1] == null)
             {
-                pArgs[1] = ".\\SQL2012,SELSABEX,waproking,<sql-password>";
+                pArgs[1] = ".\\SQL2012,SELSABEX," + ConfigurationManager.AppSettings["SqlUzytkownik"] + "," + ConfigurationManager.AppSettings["SqlHaslo"];
+            }
+            if (pArgs[2] == null)
+            {
                 pArgs[2] = "1,1,225,3000001,7555,7777,4, 22, 1";
             }
             #endregion
@@ -61,10 +65,11 @@ namespace EksportImport
             string[] Id = IdGH.Split(separator);
             GlobalSettings.Server = Server[0];
             GlobalSettings.BazaDanych = Server[1];
-            if (Server[2].Length == 0 || Server[3].Length == 0)
+            if (Server.Length < 4 || Server[2].Length == 0 || Server[3].Length == 0)
             {
-                Server[2] = "waproking";
-                Server[3] = "<sql-password>";
+                Array.Resize(ref Server, 4);
+                Server[2] = ConfigurationManager.AppSettings["SqlUzytkownik"];
+                Server[3] = ConfigurationManager.AppSettings["SqlHaslo"];
             }
             GlobalSettings.SqlUzytkownik = Server[2];
             GlobalSettings.SqlHaslo = Server[3];
