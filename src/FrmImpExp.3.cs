@@ -149,6 +149,7 @@ namespace EksportImport
                     }
                 }
 
+                sqlreader.Close();
                 myConnection.Close();
             }
         }
@@ -428,6 +429,7 @@ namespace EksportImport
                     sqlCommand.ExecuteNonQuery();
 
                     sqlConnection.Close();
+                    MessageBox.Show("Zapisano nową konfigurację.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
             catch (SqlException SqlEx)
@@ -437,9 +439,6 @@ namespace EksportImport
             finally
             {
                 sqlConnection.Close();
-                // This runs in finally, so it follows both the success path and the SqlException
-                // path.
-                MessageBox.Show("Zapisano nową konfigurację.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -454,7 +453,7 @@ namespace EksportImport
         private void btnPlik_Click(object sender, System.EventArgs e)
         {
             Zapisz.Filter = "(*.csv)|*.csv|(*.txt)|*.txt";
-            Zapisz.InitialDirectory = Application.ExecutablePath.ToString();
+            Zapisz.InitialDirectory = Application.StartupPath;
             Zapisz.FilterIndex = 1;
             // RestoreDirectory puts the process's current directory back after the dialog closes,
             // so later relative paths are not affected by where the user browsed.
@@ -471,7 +470,7 @@ namespace EksportImport
         /// </summary>
         private void btnPlikImpTxt_Click(object sender, System.EventArgs e)
         {
-            Otworz.InitialDirectory = Application.ExecutablePath.ToString();
+            Otworz.InitialDirectory = Application.StartupPath;
             Otworz.Filter = "(*.txt)|*.txt|(*.csv)|*.csv";
             Otworz.FilterIndex = 1;
             Otworz.RestoreDirectory = true;
@@ -487,7 +486,7 @@ namespace EksportImport
         /// </summary>
         private void btnPlikImpXml_Click(object sender, System.EventArgs e)
         {
-            Otworz.InitialDirectory = Application.ExecutablePath.ToString();
+            Otworz.InitialDirectory = Application.StartupPath;
             Otworz.Filter = "(*.xml)|*.xml";
             Otworz.FilterIndex = 1;
             Otworz.RestoreDirectory = true;
@@ -504,7 +503,7 @@ namespace EksportImport
         private void btnPlikExXml_Click(object sender, System.EventArgs e)
         {
             Zapisz.Filter = "(*.xml)|*.xml";
-            Zapisz.InitialDirectory = Application.ExecutablePath.ToString();
+            Zapisz.InitialDirectory = Application.StartupPath;
             Zapisz.FilterIndex = 1;
             Zapisz.RestoreDirectory = true;
 
@@ -617,8 +616,8 @@ namespace EksportImport
                     //Email
                     SqlParameter WyslijEmailPARM = new SqlParameter("@WyslijPoExporcie", SqlDbType.TinyInt);
 
-                    // Saves 1 or 0 according to the TXT e-mail box. The loader above reads a value
-                    // of 1 as the XML box.
+                    // Saves 1 or 0 according to the TXT e-mail box. DomyslnyEksportTxt reads 1 back
+                    // as the TXT box.
                     if (chkTXTWyslijEmail.Checked == true)
                     {
                         WyslijEmailPARM.Value = 1;
@@ -748,6 +747,7 @@ namespace EksportImport
                     sqlCommand.ExecuteNonQuery();
 
                     sqlConnection.Close();
+                    MessageBox.Show("Zapisano nową konfigurację.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
 
@@ -759,7 +759,6 @@ namespace EksportImport
             finally
             {
                 sqlConnection.Close();
-                MessageBox.Show("Zapisano nową konfigurację.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -929,6 +928,7 @@ namespace EksportImport
 
             // Wykonanie polecenia
             sqlCommand.ExecuteNonQuery();
+            sqlConnection.Close();
         }
 
         #endregion
@@ -957,7 +957,7 @@ namespace EksportImport
                 else
                 {
                     // Eksport procedurą do pliku XML
-                    ExpToXmlFile(txtExXmlSciezka.ToString(), ckbUzywajKodowania);
+                    if (ExpToXmlFile(txtExXmlSciezka.ToString(), ckbUzywajKodowania) == false) return;
                     // The address and the file path are read after the export, and the file is
                     // sent from the path in the text box.
                     string Adres = txtAdresDoXml.Text;
@@ -1001,10 +1001,10 @@ namespace EksportImport
         }
 
         // Eksport do pliku XML z procedury
-        private void ExpToXmlFile(string fileOut, CheckBox ckbckbUzywajKodowania)
+        private bool ExpToXmlFile(string fileOut, CheckBox ckbckbUzywajKodowania)
         {
-            // Any exception during the export is caught here and shown as an error message. It is
-            // not passed on to the caller.
+            // Any exception during the export is caught here and shown as an error message; the
+            // caller learns of it from the false result.
             try
             {
                 UstawStatus("Trwa eksport - czekaj...", "Red");
@@ -1131,12 +1131,14 @@ namespace EksportImport
                 UstawStatus("Zakończono eksport");
                 btViewXML.Visible = true;
                 MessageBox.Show("Dane zostały wyeksportowane do pliku.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return true;
             }
             catch (Exception Ex)
             {
                 // The status stays red after a failure.
                 UstawStatus("Operacja eksportu nie udała się.", "Red");
                 MessageBox.Show("Operacja eksportu do pliku XML nie powiodła się! \r\n" + Ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 

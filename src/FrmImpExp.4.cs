@@ -197,6 +197,7 @@ namespace EksportImport
                 myCommand.Parameters.AddWithValue("@NazwaUzytkownika", nazwaUzytkownika);
 
                 myCommand.ExecuteNonQuery();
+                MessageBox.Show("Zapisano nową konfigurację.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
 
@@ -208,7 +209,6 @@ namespace EksportImport
             finally
             {
                 conn.Close();
-                MessageBox.Show("Zapisano nową konfigurację.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
 
@@ -409,7 +409,7 @@ namespace EksportImport
                         // Sent as NVarChar with no size, so the length is taken from the text when
                         // the command runs.
                         SqlParameter sqlParam9 = new SqlParameter("@Sciezka", System.Data.SqlDbType.NVarChar);
-                        sqlParam9.Value = txtImpTxtciezka.Text.ToString();
+                        sqlParam9.Value = txtImpXmlSciezka.Text.ToString();
                         cmd.Parameters.Add(sqlParam9);
                     }
 
@@ -582,7 +582,7 @@ namespace EksportImport
 
 
             // The last matching line is taken as the newest table; with no matching lines the
-            // index is -1 and this throws.
+            // index is -1 and this throws to btnImpKur_Click, which reports it.
             string wierszZapisu = linieDir.Rows[linieDir.Rows.Count - 1]["name"].ToString();
             string dataPublikacji = null;
 
@@ -674,15 +674,25 @@ namespace EksportImport
             SqlParameter xmlData = new SqlParameter("@XmlData", System.Data.SqlDbType.Xml);
             xmlData.Value = result[0];
             // The XML parameter is added only when chlImpXmData is ticked, since that checkbox is
-            // passed as the gate.
-            UruchomProcedureSQL(chlImpWalIdFirmy, chlImpWalIdMag, chlImpWalIdObiektu, chlImpWalIdUzy, chlImpWalZakresOd, chlImpWalZakresDo, chlImpWalKontekst, chlImpWalIdNadrzednego, chlImpTxtSciezka, txtImpWalProc.Text, chlImpXmData, xmlData);
-            lblStatus.Text = "Status: Zaimportowano kursy z dnia " + dataPublikacji;
-            UstawStatus("Zakończono import");
+            // passed as the gate. After a failed procedure its error status stays.
+            if (UruchomProcedureSQL(chlImpWalIdFirmy, chlImpWalIdMag, chlImpWalIdObiektu, chlImpWalIdUzy, chlImpWalZakresOd, chlImpWalZakresDo, chlImpWalKontekst, chlImpWalIdNadrzednego, chlImpTxtSciezka, txtImpWalProc.Text, chlImpXmData, xmlData) == false)
+            {
+                lblStatus.Text = "Status: Zaimportowano kursy z dnia " + dataPublikacji;
+                UstawStatus("Zakończono import");
+            }
         }
 
         private void btnImpKur_Click(object sender, EventArgs e)
         {
-            ImportujKursy();
+            try
+            {
+                ImportujKursy();
+            }
+            catch (Exception ex)
+            {
+                UstawStatus("Operacja importu nie udała się.", "Red");
+                MessageBox.Show("Nie udało się pobrać kursów walut!\r\n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void btnImpWalZapKonf_Click(object sender, EventArgs e)
@@ -803,6 +813,7 @@ namespace EksportImport
                 myCommand.Parameters.Add(sqlParam9);
 
                 myCommand.ExecuteNonQuery();
+                MessageBox.Show("Zapisano nową konfigurację.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
             catch (SqlException ex)
@@ -813,7 +824,6 @@ namespace EksportImport
             finally
             {
                 conn.Close();
-                MessageBox.Show("Zapisano nową konfigurację.", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
         }
@@ -888,7 +898,7 @@ namespace EksportImport
 
 			catch (Exception ex)
 			{
-				ex.ToString();
+				MessageBox.Show(ex.Message);
 			}
 		}
 

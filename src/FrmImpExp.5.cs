@@ -92,7 +92,7 @@ namespace EksportImport
 			}
 			catch (Exception ex)
 			{
-				ex.ToString();
+				MessageBox.Show(ex.Message);
 			}
 		}
 		#endregion
@@ -101,7 +101,7 @@ namespace EksportImport
 		
 		/// <summary>
 		/// Opens the connection and returns a live reader; the caller owns the reader and must
-		/// close it, and the connection stays open until then.
+		/// close it, which also closes the connection.
 		/// </summary>
 		private SqlDataReader Magext_ks_odczytaj_konfiguracje(string _nazwa_schematu)
 		{
@@ -129,7 +129,7 @@ namespace EksportImport
 			{
 				cn.Open();
 			}
-			SqlDataReader dr = cm.ExecuteReader();
+			SqlDataReader dr = cm.ExecuteReader(CommandBehavior.CloseConnection);
 
 			return dr;
 		}
@@ -316,9 +316,9 @@ namespace EksportImport
 				sciezka=Uri.UnescapeDataString(sciezka);
 				Process.Start(sciezka);
 			}
-			catch
+			catch (Exception ex)
 			{
-				
+				MessageBox.Show(ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 		#endregion

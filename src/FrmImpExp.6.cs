@@ -1182,7 +1182,7 @@ namespace EksportImport
             this.rdcp842.Name = "rdcp842";
             this.rdcp842.Size = new System.Drawing.Size(60, 17);
             this.rdcp842.TabIndex = 3;
-            this.rdcp842.Text = "CP-842";
+            this.rdcp842.Text = "CP-852";
             this.rdcp842.UseVisualStyleBackColor = true;
             // 
             // rdbIUtf8

@@ -591,7 +591,7 @@ namespace EksportImport
                 }
                 else if (rdbIAnsi.Checked)
                 {
-                    return Encoding.ASCII;
+                    return Encoding.Default;
                 }
                 else if (rdbIUtf8.Checked)
                 {
@@ -599,7 +599,7 @@ namespace EksportImport
                 }
                 else if(rdcp842.Checked)
                 {
-                    return Encoding.GetEncoding("windows-842");
+                    return Encoding.GetEncoding(852);
                 }
                 else if (rbWin1250.Checked)
                 {
@@ -615,9 +615,8 @@ namespace EksportImport
 
         #region Eksportowanie txt
         /// <summary>
-        /// ExpToCsvFile catches its own exceptions. Because of that, the email or FTP step below
-        /// runs whenever a procedure name was given, and it sends whatever is at the path in the
-        /// text box.
+        /// ExpToCsvFile catches its own exceptions and returns false after a failed export, so the
+        /// email or FTP step below runs only after the file was written.
         /// </summary>
         private void Eksport_Click(object sender, EventArgs e)
         {
@@ -626,7 +625,7 @@ namespace EksportImport
             if (exNazwaProcedury.Text.ToString() != "")
             {
 
-                ExpToCsvFile(exTxtSciezka.Text.ToString());
+                if (ExpToCsvFile(exTxtSciezka.Text.ToString()) == false) return;
                
                 string m_AdresDo = txtAdresDo.Text;
                 // The attachment is the export path, so the file that is sent is the one just
@@ -670,9 +669,10 @@ namespace EksportImport
         /// <summary>
         /// Runs the stored procedure named in the text box and writes its result set to fileOut,
         /// overwriting any existing file. Parameters are added only when their checkbox is ticked,
-        /// so the ticked set must match the procedure's signature by name.
+        /// so the ticked set must match the procedure's signature by name. Returns true when the
+        /// file was written.
         /// </summary>
-        private void ExpToCsvFile(string fileOut)
+        private bool ExpToCsvFile(string fileOut)
         {
             try
             {
@@ -762,7 +762,6 @@ namespace EksportImport
                 }
                 using (conn)
                 {
-                    cmd.ExecuteNonQuery();
                     SqlDataReader sqlDataReader = cmd.ExecuteReader();
 
 
@@ -806,9 +805,11 @@ namespace EksportImport
                 MessageBox.Show("Wyeksportowano dane do pliku.",
                     @"Import Export - Komunikat",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return true;
             }
             catch (SqlException sqlEx)
             {
+                UstawStatus("Operacja nie udała się.", "Red");
                 MessageBox.Show(sqlEx.Message.ToString(), @"Import Export - Ostrzeżenie",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -820,6 +821,7 @@ namespace EksportImport
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
+            return false;
         }
         /// <summary>
         /// Builds the header line from schema-table rows. The text "tab" (any case) is accepted as
@@ -848,9 +850,9 @@ namespace EksportImport
 
         private void button5_Click(object sender, EventArgs e)
         {
-            // Starts the dialog from the executable's location. RestoreDirectory puts the working
+            // Starts the dialog in the executable's folder. RestoreDirectory puts the working
             // directory back afterwards.
-            Otworz.InitialDirectory = Application.ExecutablePath.ToString();
+            Otworz.InitialDirectory = Application.StartupPath;
             // Two filters are offered. FilterIndex is 1-based, so .txt is preselected.
             Otworz.Filter = "(*.txt)|*.txt|(*.csv)|*.csv";
             Otworz.FilterIndex = 1;

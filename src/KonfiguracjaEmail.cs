@@ -54,8 +54,8 @@ namespace EksportImport
         /// </summary>
         public static void WyslijEmail(string _adresDo, string _plik)
         {
-            // The outer catch only evaluates ex.ToString() and shows nothing. A failure while
-            // reading the configuration, or a non-numeric port, therefore returns silently.
+            // The outer catch shows a failure while reading the configuration, or a non-numeric
+            // port, to the user.
             try
             {
                 string serwer = "";
@@ -64,7 +64,7 @@ namespace EksportImport
                 string haslo = "";
                 string port = "";
                 // Every setting keeps its default when its row is missing. An empty port then
-                // fails Convert.ToInt32 and ends in the silent outer catch.
+                // fails Convert.ToInt32 and ends in the outer catch.
                 bool Ssl = false;
                 bool DomEmail = false;
                 string temat = "";
@@ -130,6 +130,7 @@ namespace EksportImport
                             break;
                     }
                 }
+                conn.Close();
 
                 if (DomEmail)
                 {
@@ -151,10 +152,10 @@ namespace EksportImport
                 {
                     MailMessage mail = new MailMessage();
                     // Converting an empty or non-numeric port throws FormatException, which ends
-                    // in the silent outer catch.
+                    // in the outer catch.
                     SmtpClient client = new SmtpClient(serwer, Convert.ToInt32(port));
-                    // An empty emailOd makes MailAddress throw before sending. That error is also
-                    // swallowed by the outer catch.
+                    // An empty emailOd makes MailAddress throw before sending. That error also
+                    // ends in the outer catch.
                     mail.From = new MailAddress(emailOd);
                     mail.To.Add(_adresDo);
                     mail.Subject = temat;
@@ -178,13 +179,13 @@ namespace EksportImport
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show("Wystąpił błąd: " + ex.ToString(), "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
         /// <summary>
-        /// Zapisz konfigurację do bazy
+        /// Zapisz konfigurację do bazy; true when the settings were saved
         /// </summary>
-        private void ZapiszKonfiguracjeSMTP()
+        private bool ZapiszKonfiguracjeSMTP()
         {
             using (SqlConnection conn = new SqlConnection(GlobalSettings.Conn))
             {
@@ -245,11 +246,10 @@ namespace EksportImport
                     paramTemat.Value = txtTemat.Text;
                     cmd.Parameters.Add(paramTemat);
 
-                    // Server, port, user and password must all be non-empty even when the
-                    // default-mail-client option is checked, because those fields are then
-                    // disabled but still checked. The sender e-mail, subject and body may be
-                    // empty.
-                    if (txtSerwer.Text != "" && txtPort.Text != "" && txtUzytkownik.Text != "" && txtHaslo.Text != "")
+                    // Server, port, user and password must all be non-empty unless the
+                    // default-mail-client option is checked, which disables those fields. The
+                    // sender e-mail, subject and body may be empty.
+                    if (chkDomEmail.Checked || (txtSerwer.Text != "" && txtPort.Text != "" && txtUzytkownik.Text != "" && txtHaslo.Text != ""))
                     {
                         if (conn.State.ToString() != "Open")
                         {
@@ -260,11 +260,12 @@ namespace EksportImport
                         // The using block would also dispose the connection, so this explicit
                         // Close is not required.
                         conn.Close();
+                        return true;
                     }
                     else
                     {
-                        // Validation failure only shows a warning, and the form still closes
-                        // afterwards because btnZapisz_Click closes it unconditionally.
+                        // Validation failure only shows a warning, and btnZapisz_Click keeps the
+                        // form open.
                         MessageBox.Show("Nie podano wszystkich danych, proszę podać dane do serwera SMTP.", "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
@@ -273,7 +274,7 @@ namespace EksportImport
                     MessageBox.Show("Wystąpił błąd: " + ex.ToString(), "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }                
             }
-
+            return false;
         }
         /// <summary>
         /// Odczytaj konfiguracje SMTP do pól formularza
@@ -338,6 +339,7 @@ namespace EksportImport
                             break;
                     }
                 }
+                conn.Close();
             }
             catch (Exception ex)
             {
@@ -352,10 +354,12 @@ namespace EksportImport
 
         private void btnZapisz_Click(object sender, EventArgs e)
         {
-            ZapiszKonfiguracjeSMTP();
-            // Closes whether or not the save succeeded. Errors and validation failures are only
-            // shown as a message before closing.
-            this.Close();
+            // Closes only after a successful save, so the entered settings can be corrected
+            // after an error or a validation warning.
+            if (ZapiszKonfiguracjeSMTP())
+            {
+                this.Close();
+            }
         }
 
         /// <summary>

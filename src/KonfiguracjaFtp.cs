@@ -49,14 +49,17 @@ namespace EksportImport
         
         private void btnZpiszFtp_Click(object sender, EventArgs e)
         {
-            ZapiszKonfiguracjeFTP();
-            Close();
+            // Closes only after a successful save, so the entered settings can be corrected.
+            if (ZapiszKonfiguracjeFTP())
+            {
+                Close();
+            }
         }
 
         /// <summary>
         ///Zapis konfiguracji FTP 
         /// </summary>
-        private void ZapiszKonfiguracjeFTP()
+        private bool ZapiszKonfiguracjeFTP()
         {
             using(SqlConnection cn = new SqlConnection(GlobalSettings.Conn))
             { 
@@ -83,6 +86,7 @@ namespace EksportImport
                             cmd.ExecuteNonQuery();
                             cmd.Parameters.Clear();
                             cn.Close();
+                            return true;
                         }
                         else
                         {
@@ -97,7 +101,7 @@ namespace EksportImport
 
                 }       
             }
-
+            return false;
         }
 
         /// <summary>
@@ -140,6 +144,7 @@ namespace EksportImport
                     }
 
                 }
+                conn.Close();
 
             }
             catch (Exception ex)
@@ -194,6 +199,7 @@ namespace EksportImport
                     }
 
                 }
+                conn.Close();
 		        
 		        FtpWebRequest request;
 
@@ -218,9 +224,10 @@ namespace EksportImport
 
                     sourceStream.Close();
                     request.ContentLength = fileContents.Length;
-                    Stream requestStream = request.GetRequestStream();
-                    requestStream.Write(fileContents, 0, fileContents.Length);
-                    requestStream.Close();
+                    using (Stream requestStream = request.GetRequestStream())
+                    {
+                        requestStream.Write(fileContents, 0, fileContents.Length);
+                    }
 
                     FtpWebResponse response = (FtpWebResponse)request.GetResponse();            
                     MessageBox.Show("Wysyłanie pliku zakończono, status " + response.StatusDescription.ToString(), "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -29,6 +29,12 @@ namespace EksportImport
             StreamReader SR2 = new StreamReader(pathPlikCsv, IEncoding);
             StreamReader file = new StreamReader(pathPlikCsv, IEncoding);
             string MyString = SR2.ReadLine();
+            if (MyString == null)
+            {
+                SR2.Close(); file.Close();
+                MessageBox.Show("Podany plik jest pusty!", "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
 
             // The user id is appended so each user gets their own staging table. For example,
             // "Dane" with id 7 gives "Dane_7", and the table becomes MAGEXT_IMP_Dane_7.
@@ -51,6 +57,7 @@ namespace EksportImport
             {
                 ImportWithoutColumnNames(file, dt, kolumnyNaglowkow, separator1, sTableNameImp);
             }
+            SR2.Close(); file.Close();
         }
 
         private static string EscapeSqlIdentifier(string name)
@@ -80,7 +87,7 @@ namespace EksportImport
             tablica += ")";
 
             // Usunięcie separatorów tekstu z definicji tabeli
-            tablica = tablica.Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty);
+            if (txtImpTxtSepTxt.Text != "") tablica = tablica.Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty);
 
             // The drop runs before the create, so repeating an import replaces the table and its
             // earlier rows.
@@ -90,7 +97,7 @@ namespace EksportImport
             {
                 // Column names are cleaned the same way as in the CREATE statement, so they line
                 // up with the table.
-                string cleanName = nazwaKolumny.Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty);
+                string cleanName = txtImpTxtSepTxt.Text == "" ? nazwaKolumny : nazwaKolumny.Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty);
                 dt.Columns.Add(new DataColumn(cleanName));
             }
 
@@ -112,7 +119,7 @@ namespace EksportImport
                     {
                         // The qualifier is removed and whitespace trimmed, so values are stored
                         // without quotes or padding.
-                        cleanedData[j] = podzial[j].Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty).Trim();
+                        cleanedData[j] = (txtImpTxtSepTxt.Text == "" ? podzial[j] : podzial[j].Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty)).Trim();
                     }
 
                     dr.ItemArray = cleanedData;
@@ -232,7 +239,8 @@ namespace EksportImport
                         {
                             // Each cell has the text qualifier removed and is trimmed. A failure
                             // shows a message and moves on to the next cell.
-                            ds.Tables[h].Rows[i][j] = ds.Tables[h].Rows[i][j].ToString().Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty).Trim();
+                            string komorka = ds.Tables[h].Rows[i][j].ToString();
+                            ds.Tables[h].Rows[i][j] = (txtImpTxtSepTxt.Text == "" ? komorka : komorka.Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty)).Trim();
                         }
                         catch { MessageBox.Show("Brak separatora tekstu "); }
                     }
@@ -390,6 +398,7 @@ namespace EksportImport
                             default: chkTXTWyslijEmail.Checked = false; break;
                         }
                     }
+                    configReader.Close();
                 }
                 catch (Exception ex)
                 {
@@ -496,6 +505,7 @@ namespace EksportImport
                                 }
                             }
                         }
+                        configReader.Close();
                     }
                 }
             }
@@ -530,11 +540,12 @@ namespace EksportImport
 
         private void textBox5_TextChanged(object sender, EventArgs e)
         {
-            // Any change to the path text recomputes the folder and file name. FileInfo throws on
-            // an empty or invalid path.
+            // Any change to the path text recomputes the folder and file name. An emptied box
+            // keeps the last ones, and a root path has no folder.
             fileCSV = ImpTxtSciezkaPliku.Text;
+            if (fileCSV.Trim() == "") return;
             System.IO.FileInfo fi1 = new System.IO.FileInfo(fileCSV);
-            dirCSV = fi1.DirectoryName.ToString();
+            dirCSV = fi1.DirectoryName;
             FileNevCSV = fi1.Name.ToString();
         }
 
@@ -631,6 +642,7 @@ namespace EksportImport
                         }
                     }
 
+                    configReader.Close();
                     edConn.Close();
                 }
             }
@@ -683,6 +695,7 @@ namespace EksportImport
                             cbs[i].Checked = configReader[keys[i]].ToString() == "1";
                     }
 
+                    configReader.Close();
                     edConn.Close();
                 }
             }

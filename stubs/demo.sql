@@ -15,7 +15,7 @@ INSERT INTO towar VALUES (1, 1, 'T003', 'Młotek', 30, 'stal');
 INSERT INTO towar VALUES (1, 2, 'T004', 'Żarówka', 4.75, 'magazyn 2');
 INSERT INTO towar VALUES (2, 1, 'T005', 'Inna firma', 1, NULL);
 CREATE TABLE towar_imp (kod varchar(20), nazwa varchar(100), cena varchar(20));
-CREATE TABLE dokument_xml_imp (xml_data text);
+CREATE TABLE dokument_xml_imp (xml_data text, sciezka varchar(255));
 CREATE TABLE kursy_wykonania (xml_data text, id_firmy int);
 GO
 
@@ -47,7 +47,7 @@ GO
 CREATE PROCEDURE demo_import_xml @XmlData xml = NULL, @id_firmy int = NULL, @id_magazynu int = NULL,
     @id_obiektu int = NULL, @id_uzytkownika int = NULL, @zakres_daty_od int = NULL, @zakres_daty_do int = NULL,
     @kod_kontekstu int = NULL, @id_nadrzednego int = NULL, @Sciezka nvarchar(255) = NULL AS
-INSERT INTO dokument_xml_imp (xml_data) VALUES (@XmlData);
+INSERT INTO dokument_xml_imp (xml_data, sciezka) VALUES (@XmlData, @Sciezka);
 GO
 
 CREATE PROCEDURE demo_kursy @XmlData xml = NULL, @id_firmy int = NULL, @id_magazynu int = NULL,

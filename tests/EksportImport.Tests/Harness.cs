@@ -101,7 +101,7 @@ namespace EksportImport.Tests
     /// <summary>
     /// A fresh demo ERP database behind the SQL Server stand-in on its own port, and the session the
     /// ERP's start arguments give. The rates server stand-in, reached through http_proxy, runs and stops
-    /// with it.
+    /// with it. The connection pool holds two connections, so one that the program keeps open shows.
     /// </summary>
     public class Erp : IDisposable
     {
@@ -112,6 +112,7 @@ namespace EksportImport.Tests
         readonly List<Process> processes = new List<Process>();
         public readonly string Dir;
         public readonly string Conn;
+        public readonly Process Rates;
 
         static Erp()
         {
@@ -130,7 +131,7 @@ namespace EksportImport.Tests
             int port = FreePort();
             server = new TdsServer(engine, port);
             server.Start();
-            Conn = "Data Source=localhost," + port + ";USER ID=demo;Password=demo;Initial Catalog=ERP;app='EksportImport';Connect Timeout=60";
+            Conn = "Data Source=localhost," + port + ";USER ID=demo;Password=demo;Initial Catalog=ERP;app='EksportImport';Connect Timeout=5;Max Pool Size=2";
             string[] ids = "1,1,225,3000001,7555,7777,4,22".Split(',');
             string[] names = { "IdFirmy", "IdMagazynu", "IdObiektu", "IdUzytkownika", "ZakresOd", "ZakresDo", "Kontekst", "IdNadrzednego" };
             for (int i = 0; i < ids.Length; i++) Members.Session(names[i], ids[i]);
@@ -138,7 +139,7 @@ namespace EksportImport.Tests
             Members.Session("BazaDanych", "ERP");
             Members.Session("Conn", Conn);
             Members.Session("ExtraFlag", false);
-            Server(Path.Combine(Root, "stubs", "nbp_server.py") + " " + NbpPort, NbpPort, null);
+            Rates = Server(Path.Combine(Root, "stubs", "nbp_server.py") + " " + NbpPort, NbpPort, null);
         }
 
         public void Dispose()

@@ -22,6 +22,12 @@ namespace EksportImport.Tests
                 Assert.Equal(new[] { "USD", "EUR", "CHF", "JPY" }, rates.Rows.Cast<DataRow>().Select(r => (string)r["kod_waluty"]));
                 Assert.Equal("3,6528", rates.Rows[0]["kurs_sredni"]);
                 Assert.Equal("Status: Zaimportowano kursy z dnia 2026-12-09", form.Get<Label>("lblStatus").Text);
+
+                // Without the bank's server the import says so.
+                erp.Rates.Kill();
+                erp.Rates.WaitForExit();
+                form.Press("btnImpKur_Click");
+                Assert.True(Ui.Said("Nie udało się pobrać kursów walut!"), string.Join("|", Ui.Messages));
             });
             Assert.Contains("239/A/NBP/2026", (string)erp.Rows("select xml_data from MAGGEN_kursy_imp").Single()[0]);
             object[] run = erp.Rows("select xml_data, id_firmy from kursy_wykonania").Single();

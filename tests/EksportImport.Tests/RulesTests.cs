@@ -35,14 +35,19 @@ namespace EksportImport.Tests
         }
 
         [Fact]
-        public void MissingProcedureOrTableName_StopsWithTheProgramsMessage()
+        public void MissingProcedureTableNameOrData_StopsWithTheProgramsMessage()
         {
+            string empty = erp.InDir("pusty.txt");
+            File.WriteAllText(empty, "");
             Ui.Run(() =>
             {
                 FrmImpExp form = erp.Open();
                 form.Get<TextBox>("exNazwaProcedury").Text = "";
                 form.Press("Eksport_Click");
                 Assert.True(Ui.Said("Nie podano nazwy procedury."));
+                form.Get<TextBox>("txtImpTxtciezka").Text = empty;
+                form.Press("btnSave_Direct_Click");
+                Assert.True(Ui.Said("Podany plik jest pusty!"));
                 form.Get<TextBox>("txtTableName").Text = "";
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Nie podano nazwy tabeli proces importu nie został wykonany!"));
@@ -50,17 +55,29 @@ namespace EksportImport.Tests
         }
 
         [Fact]
-        public void FailingProcedures_ShowTheServersError_AndNoConfirmation()
+        public void FailingProcedures_ShowTheServersError_AndNoConfirmation_AndSendNothing()
         {
             string import = erp.InDir("blad.txt");
             File.WriteAllText(import, "kod;nazwa\nE1;Nit\n");
             Ui.Run(() =>
             {
                 FrmImpExp form = erp.Open();
+                ToolStripStatusLabel status = form.Get<ToolStripStatusLabel>("tlsLblStatusVal");
+                form.Get<CheckBox>("chkTXTWyslijEmail").Checked = true;
+                form.Get<RadioButton>("rdbTxtEmail").Checked = true;
+                form.Get<TextBox>("txtAdresDo").Text = "odbiorca@example.com";
                 form.Get<TextBox>("exNazwaProcedury").Text = "nie_ma_procedury";
                 form.Get<TextBox>("exTxtSciezka").Text = erp.InDir("blad.csv");
                 form.Press("Eksport_Click");
                 Assert.True(Ui.Said("Could not find stored procedure 'nie_ma_procedury'."), string.Join("|", Ui.Messages));
+                Assert.Equal("Operacja nie udała się.", status.Text);
+
+                form.Get<CheckBox>("chkXmlWyslijEmail").Checked = true;
+                form.Get<RadioButton>("rdbXmlEmail").Checked = true;
+                form.Get<TextBox>("txtAdresDoXml").Text = "odbiorca@example.com";
+                form.Get<TextBox>("txtExXmlProc").Text = "nie_ma_procedury";
+                form.Press("btnEksportXml_Click");
+                Assert.Equal("Operacja eksportu nie udała się.", status.Text);
 
                 form.Get<TextBox>("impTxtNazwaProc").Text = "nie_ma_importu";
                 form.Get<TextBox>("txtImpTxtciezka").Text = import;

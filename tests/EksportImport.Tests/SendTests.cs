@@ -11,7 +11,7 @@ namespace EksportImport.Tests
         readonly Erp erp;
         public SendTests(Erp erp) { this.erp = erp; }
 
-        void ExportAndSend(string file, bool email)
+        void ExportAndSend(string file, bool email, int times = 1)
         {
             Ui.Run(() =>
             {
@@ -20,7 +20,7 @@ namespace EksportImport.Tests
                 form.Get<RadioButton>(email ? "rdbTxtEmail" : "rdbTxtFtp").Checked = true;
                 form.Get<TextBox>("txtAdresDo").Text = "odbiorca@example.com";
                 form.Get<TextBox>("exTxtSciezka").Text = file;
-                form.Press("Eksport_Click");
+                for (int i = 0; i < times; i++) form.Press("Eksport_Click");
             });
         }
 
@@ -44,6 +44,10 @@ namespace EksportImport.Tests
             // Sent twice: the first message must not keep the file from the next export.
             string[] parts = mail.Replace("\r", "").Replace("\n", "").Split(new[] { Convert.ToBase64String(File.ReadAllBytes(file)) }, StringSplitOptions.None);
             Assert.Equal(3, parts.Length);
+
+            erp.Exec("UPDATE MAGEXT_ks_konf_ie_server SET wartosc = '' WHERE kod = 'SMTP_Port'");
+            ExportAndSend(file, true);
+            Assert.True(Ui.Said("Wystąpił błąd"), string.Join("|", Ui.Messages));
         }
 
         [Fact]
@@ -70,8 +74,10 @@ namespace EksportImport.Tests
             erp.Server("-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + folder + " -u eksport -P haslo", port, null);
             erp.Exec("UPDATE MAGEXT_ks_konf_ie_server SET wartosc = '127.0.0.1:" + port + "' WHERE kod = 'FTP_Serwer'");
             string file = erp.InDir("ftp.csv");
-            ExportAndSend(file, false);
+            // Sent three times in a row: each upload gives its connection back.
+            ExportAndSend(file, false, 3);
             Assert.True(Ui.Said("Wysyłanie pliku zakończono"), string.Join("|", Ui.Messages));
+            Assert.Equal(6, Ui.Messages.Count);
             Assert.Equal(File.ReadAllLines(file), File.ReadAllLines(Path.Combine(folder, "ftp.csv")));
         }
     }

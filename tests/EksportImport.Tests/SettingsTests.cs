@@ -89,6 +89,24 @@ namespace EksportImport.Tests
         }
 
         [Fact]
+        public void SavingWithoutTheDatabase_SaysItFailed_AndNotThatItSaved()
+        {
+            Ui.Run(() =>
+            {
+                FrmImpExp form = erp.Open();
+                Members.Session("Conn", "Data Source=127.0.0.1,1;USER ID=demo;Password=demo;Connect Timeout=1");
+                try
+                {
+                    form.Press("btnZapiszKonfImpXml_Click");
+                    form.Press("btnImpWalZapKonf_Click");
+                }
+                finally { Members.Session("Conn", erp.Conn); }
+                Assert.True(Ui.Said("Nie udało się zapisać nowej konfiguracji!"), string.Join("|", Ui.Messages));
+                Assert.False(Ui.Said("Zapisano nową konfigurację."));
+            });
+        }
+
+        [Fact]
         public void EmailDialog_ReadsAndSavesTheSmtpSettings_AndWarnsWhenTheServerIsMissing()
         {
             Ui.Run(() =>
@@ -105,6 +123,7 @@ namespace EksportImport.Tests
                 again.Get<TextBox>("txtSerwer").Text = "";
                 again.Press("btnZapisz_Click");
                 Assert.True(Ui.Said("Nie podano wszystkich danych, proszę podać dane do serwera SMTP."));
+                Assert.False(again.IsDisposed);
             });
             Assert.Equal("127.0.0.1", erp.Rows("select wartosc from MAGEXT_ks_konf_ie_server where kod = 'SMTP_Serwer'")[0][0]);
         }
@@ -126,6 +145,7 @@ namespace EksportImport.Tests
                 again.Get<TextBox>("txtHasloFtp").Text = "";
                 again.Press("btnZpiszFtp_Click");
                 Assert.True(Ui.Said("Nie podano wszystkich danych, proszę podać dane do serwera FTP."));
+                Assert.False(again.IsDisposed);
             });
             Assert.Equal("haslo", erp.Rows("select wartosc from MAGEXT_ks_konf_ie_server where kod = 'FTP_Haslo'")[0][0]);
         }

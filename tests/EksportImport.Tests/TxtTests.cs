@@ -27,7 +27,15 @@ namespace EksportImport.Tests
                 form.Get<CheckBox>("chkFirstRowColumnNames").Checked = false;
                 form.Get<TextBox>("exTxtSciezka").Text = cp1250;
                 form.Press("Eksport_Click");
+
+                // The procedure runs once per export.
+                erp.Exec("CREATE TABLE eksport_log (n int)");
+                erp.Exec("CREATE PROCEDURE demo_eksport_log @id_firmy int = NULL, @id_magazynu int = NULL AS INSERT INTO eksport_log VALUES (1); SELECT kod FROM towar;");
+                form.Get<TextBox>("exNazwaProcedury").Text = "demo_eksport_log";
+                form.Get<TextBox>("exTxtSciezka").Text = erp.InDir("log.csv");
+                form.Press("Eksport_Click");
             });
+            Assert.Single(erp.Rows("select n from eksport_log"));
             string[] lines = File.ReadAllLines(utf8, Encoding.UTF8);
             Assert.Equal("kod;nazwa;cena;opis", lines[0]);
             Assert.Equal(new[] { "T001", "T002", "T003" }, lines.Skip(1).Select(l => l.Split(';')[0]));
@@ -49,9 +57,13 @@ namespace EksportImport.Tests
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Zaimportowano 2 wierszy do tabeli MAGEXT_IMP_Towary."), string.Join("|", Ui.Messages));
                 Assert.True(Ui.Said("Wykonano procedurę SQL po imporcie danych"));
+
+                // The import lets the file go: the user adds a line and imports it again.
+                File.AppendAllText(file, "\"A3\";\"Nit\";\"3\"\n");
+                form.Press("btnSave_Direct_Click");
             });
-            Assert.Equal(new[] { "A1|Śruba|1,5", "A2|Nakrętka|2" }, erp.Rows("select kod, nazwa, cena from MAGEXT_IMP_Towary").Select(r => string.Join("|", r)));
-            Assert.Equal(2, erp.Rows("select * from towar_imp").Count);
+            Assert.Equal(new[] { "A1|Śruba|1,5", "A2|Nakrętka|2", "A3|Nit|3" }, erp.Rows("select kod, nazwa, cena from MAGEXT_IMP_Towary").Select(r => string.Join("|", r)));
+            Assert.Equal(3, erp.Rows("select * from towar_imp").Count);
         }
 
         [Fact]
@@ -63,9 +75,11 @@ namespace EksportImport.Tests
             {
                 FrmImpExp form = erp.Open();
                 form.Get<CheckBox>("ckbxNaglowkiKolumn").Checked = false;
+                form.Get<TextBox>("txtImpTxtSepTxt").Text = "";
                 form.Get<TextBox>("txtImpTxtciezka").Text = file;
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Wykonano procedurę SQL po imporcie danych"), string.Join("|", Ui.Messages));
+                Assert.False(Ui.Said("Brak separatora tekstu"));
             });
             Assert.Equal(new[] { "B1|Młotek|30", "B2|Łańcuch|12" }, erp.Rows("select Kolumna_0, Kolumna_1, Kolumna_2 from MAGEXT_IMP_Towary").Select(r => string.Join("|", r)));
             Assert.Equal("B1", erp.Rows("select kod from towar_imp order by kod")[0][0]);
@@ -80,12 +94,35 @@ namespace EksportImport.Tests
             {
                 FrmImpExp form = erp.Open();
                 form.Get<CheckBox>("ckbxDodIDUsrToNagTab").Checked = true;
+                form.Get<TextBox>("txtImpTxtSepTxt").Text = "";
                 form.Get<TextBox>("impTxtNazwaProc").Text = "";
                 form.Get<TextBox>("txtImpTxtciezka").Text = file;
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Nie podano nazwy procedury.\r\nProces zakończył się na imporcie danych."), string.Join("|", Ui.Messages));
             });
             Assert.Equal("C1", erp.Rows("select kod from MAGEXT_IMP_Towary_3000001")[0][0]);
+        }
+
+        [Fact]
+        public void Import_ReadsTheFileInTheChosenEncoding()
+        {
+            string dos = erp.InDir("import852.txt"), ansi = erp.InDir("import_ansi.txt");
+            File.WriteAllBytes(dos, Encoding.GetEncoding(852).GetBytes("kod;nazwa;cena\nF1;Śruba;1\n"));
+            File.WriteAllBytes(ansi, Encoding.Default.GetBytes("kod;nazwa;cena\nF2;Łańcuch;2\n"));
+            object dosName = null;
+            Ui.Run(() =>
+            {
+                FrmImpExp form = erp.Open();
+                form.Get<RadioButton>("rdcp842").Checked = true;
+                form.Get<TextBox>("txtImpTxtciezka").Text = dos;
+                form.Press("btnSave_Direct_Click");
+                dosName = erp.Rows("select nazwa from MAGEXT_IMP_Towary")[0][0];
+                form.Get<RadioButton>("rdbIAnsi").Checked = true;
+                form.Get<TextBox>("txtImpTxtciezka").Text = ansi;
+                form.Press("btnSave_Direct_Click");
+            });
+            Assert.Equal("Śruba", dosName);
+            Assert.Equal("Łańcuch", erp.Rows("select nazwa from MAGEXT_IMP_Towary")[0][0]);
         }
     }
 }

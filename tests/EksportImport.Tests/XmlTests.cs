@@ -38,8 +38,10 @@ namespace EksportImport.Tests
             {
                 FrmImpExp form = erp.Open();
                 form.Get<ComboBox>("cmbListaKodowania").Text = "windows-1250";
+                form.Get<CheckBox>("chlImpXmlSciezka").Checked = true;
                 ExportThenImport(form, file);
             });
+            Assert.Equal(file, erp.Rows("select sciezka from dokument_xml_imp").Last()[0]);
             string text = File.ReadAllText(file, Encoding.GetEncoding(1250));
             Assert.StartsWith("<?xml version=\"1.0\" encoding=\"windows-1250\"?>", text);
             Assert.Contains("<nazwa>Łańcuch</nazwa>", text);
