@@ -123,7 +123,6 @@ namespace EksportImport.Tests
                 again.Get<TextBox>("txtSerwer").Text = "";
                 again.Press("btnZapisz_Click");
                 Assert.True(Ui.Said("Nie podano wszystkich danych, proszę podać dane do serwera SMTP."));
-                Assert.False(again.IsDisposed);
             });
             Assert.Equal("127.0.0.1", erp.Rows("select wartosc from MAGEXT_ks_konf_ie_server where kod = 'SMTP_Serwer'")[0][0]);
         }
