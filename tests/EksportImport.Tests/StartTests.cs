@@ -92,6 +92,10 @@ namespace EksportImport.Tests
             {
                 FrmImpExp form = erp.Open();
                 form.Show();
+                // The file path box may be cleared.
+                TextBox path = form.Get<TextBox>("ImpTxtSciezkaPliku");
+                path.Text = erp.InDir("plik.txt");
+                path.Text = "";
                 form.Press("btnZamknijMain_Click");
                 Assert.True(form.IsDisposed);
             });
