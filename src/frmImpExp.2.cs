@@ -67,6 +67,14 @@ namespace EksportImport
             return name.Replace("]", "]]");
         }
 
+        /// <summary>
+        /// Removes the text qualifier from the text. An empty qualifier leaves the text as it is.
+        /// </summary>
+        private string UsunSeparatorTekstu(string tekst)
+        {
+            return txtImpTxtSepTxt.Text == "" ? tekst : tekst.Replace(txtImpTxtSepTxt.Text, string.Empty);
+        }
+
         private void ImportWithColumnNames(StreamReader file, DataTable dt, string[] kolumnyNaglowkow, char separator1, string sTableNameImp)
         {
             SqlConnection edConn = new SqlConnection(GlobalSettings.Conn);
@@ -87,7 +95,7 @@ namespace EksportImport
             tablica += ")";
 
             // Usunięcie separatorów tekstu z definicji tabeli
-            if (txtImpTxtSepTxt.Text != "") tablica = tablica.Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty);
+            tablica = UsunSeparatorTekstu(tablica);
 
             // The drop runs before the create, so repeating an import replaces the table and its
             // earlier rows.
@@ -97,7 +105,7 @@ namespace EksportImport
             {
                 // Column names are cleaned the same way as in the CREATE statement, so they line
                 // up with the table.
-                string cleanName = txtImpTxtSepTxt.Text == "" ? nazwaKolumny : nazwaKolumny.Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty);
+                string cleanName = UsunSeparatorTekstu(nazwaKolumny);
                 dt.Columns.Add(new DataColumn(cleanName));
             }
 
@@ -119,7 +127,7 @@ namespace EksportImport
                     {
                         // The qualifier is removed and whitespace trimmed, so values are stored
                         // without quotes or padding.
-                        cleanedData[j] = (txtImpTxtSepTxt.Text == "" ? podzial[j] : podzial[j].Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty)).Trim();
+                        cleanedData[j] = UsunSeparatorTekstu(podzial[j]).Trim();
                     }
 
                     dr.ItemArray = cleanedData;
@@ -239,8 +247,7 @@ namespace EksportImport
                         {
                             // Each cell has the text qualifier removed and is trimmed. A failure
                             // shows a message and moves on to the next cell.
-                            string komorka = ds.Tables[h].Rows[i][j].ToString();
-                            ds.Tables[h].Rows[i][j] = (txtImpTxtSepTxt.Text == "" ? komorka : komorka.Replace(txtImpTxtSepTxt.Text.ToString(), string.Empty)).Trim();
+                            ds.Tables[h].Rows[i][j] = UsunSeparatorTekstu(ds.Tables[h].Rows[i][j].ToString()).Trim();
                         }
                         catch { MessageBox.Show("Brak separatora tekstu "); }
                     }
