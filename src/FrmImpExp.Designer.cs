@@ -84,13 +84,13 @@ namespace EksportImport
             this.chlImpTxtIdObiektu = new System.Windows.Forms.CheckBox();
             this.chlImpTxtIdMag = new System.Windows.Forms.CheckBox();
             this.chlImpTxtIdFirmy = new System.Windows.Forms.CheckBox();
-            this.txtImpTxtciezka = new System.Windows.Forms.TextBox();
+            this.txtImpTxtSciezka = new System.Windows.Forms.TextBox();
             this.btnPlikImpTxt = new System.Windows.Forms.Button();
             this.grpImpTxtSepTxt = new System.Windows.Forms.GroupBox();
             this.lblImpTxtSepTxt = new System.Windows.Forms.Label();
             this.txtImpTxtSepTxt = new System.Windows.Forms.TextBox();
             this.lblSqlRowsLicznik = new System.Windows.Forms.Label();
-            this.checkBox2 = new System.Windows.Forms.CheckBox();
+            this.chkImportDomyslny = new System.Windows.Forms.CheckBox();
             this.btnSave_Direct = new System.Windows.Forms.Button();
             this.impTxtNazwaProc = new System.Windows.Forms.TextBox();
             this.ckbxNaglowkiKolumn = new System.Windows.Forms.CheckBox();
@@ -105,7 +105,7 @@ namespace EksportImport
             this.impLblNazwaProc = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.rbWin1250 = new System.Windows.Forms.RadioButton();
-            this.rdcp842 = new System.Windows.Forms.RadioButton();
+            this.rdcp852 = new System.Windows.Forms.RadioButton();
             this.rdbIUtf8 = new System.Windows.Forms.RadioButton();
             this.rdbIAnsi = new System.Windows.Forms.RadioButton();
             this.rdbIIso88592 = new System.Windows.Forms.RadioButton();
@@ -361,7 +361,7 @@ namespace EksportImport
             this.btnKonfiguracjaSrvTxt.TabIndex = 1002;
             this.btnKonfiguracjaSrvTxt.Text = "Konfiguracja";
             this.btnKonfiguracjaSrvTxt.UseVisualStyleBackColor = true;
-            this.btnKonfiguracjaSrvTxt.Click += new System.EventHandler(this.btnKonfiguracjaSrv_Click);
+            this.btnKonfiguracjaSrvTxt.Click += new System.EventHandler(this.btnKonfiguracjaSrvTxt_Click);
             // 
             // chkTXTWyslijEmail
             // 
@@ -372,7 +372,7 @@ namespace EksportImport
             this.chkTXTWyslijEmail.TabIndex = 1003;
             this.chkTXTWyslijEmail.Text = "Wyślij po eksporcie";
             this.chkTXTWyslijEmail.UseVisualStyleBackColor = true;
-            this.chkTXTWyslijEmail.CheckedChanged += new System.EventHandler(this.chkWyslijEmail_CheckedChanged);
+            this.chkTXTWyslijEmail.CheckedChanged += new System.EventHandler(this.chkTXTWyslijEmail_CheckedChanged);
             // 
             // cmbExTxtSchemat
             // 
@@ -690,7 +690,7 @@ namespace EksportImport
             this.txtSeparatorOtherChar.TabIndex = 16;
             this.txtSeparatorOtherChar.TabStop = false;
             this.tlTp.SetToolTip(this.txtSeparatorOtherChar, "Separator oddzielania kolumn.");
-            this.txtSeparatorOtherChar.TextChanged += new System.EventHandler(this.txtSeparatorOtherChar_TxtChenged);
+            this.txtSeparatorOtherChar.TextChanged += new System.EventHandler(this.txtSeparatorOtherChar_TextChanged);
             // 
             // rdbSeparatorOther
             // 
@@ -762,7 +762,7 @@ namespace EksportImport
             this.ImpBtnPlik.Size = new System.Drawing.Size(33, 29);
             this.ImpBtnPlik.TabIndex = 8;
             this.ImpBtnPlik.UseVisualStyleBackColor = false;
-            this.ImpBtnPlik.Click += new System.EventHandler(this.button5_Click);
+            this.ImpBtnPlik.Click += new System.EventHandler(this.ImpBtnPlik_Click);
             // 
             // grpImpTxtGl
             // 
@@ -770,11 +770,11 @@ namespace EksportImport
             this.grpImpTxtGl.Controls.Add(this.ckbxDodIDUsrToNagTab);
             this.grpImpTxtGl.Controls.Add(this.lblSciezkaImpTxt);
             this.grpImpTxtGl.Controls.Add(this.grpImpTxtParams);
-            this.grpImpTxtGl.Controls.Add(this.txtImpTxtciezka);
+            this.grpImpTxtGl.Controls.Add(this.txtImpTxtSciezka);
             this.grpImpTxtGl.Controls.Add(this.btnPlikImpTxt);
             this.grpImpTxtGl.Controls.Add(this.grpImpTxtSepTxt);
             this.grpImpTxtGl.Controls.Add(this.lblSqlRowsLicznik);
-            this.grpImpTxtGl.Controls.Add(this.checkBox2);
+            this.grpImpTxtGl.Controls.Add(this.chkImportDomyslny);
             this.grpImpTxtGl.Controls.Add(this.btnSave_Direct);
             this.grpImpTxtGl.Controls.Add(this.impTxtNazwaProc);
             this.grpImpTxtGl.Controls.Add(this.ckbxNaglowkiKolumn);
@@ -952,12 +952,12 @@ namespace EksportImport
             this.tlTp.SetToolTip(this.chlImpTxtIdFirmy, "Parametr SQL @id_firmy typu numeric. Wskazuje bieżącą firmę.");
             this.chlImpTxtIdFirmy.UseVisualStyleBackColor = true;
             // 
-            // txtImpTxtciezka
+            // txtImpTxtSciezka
             // 
-            this.txtImpTxtciezka.Location = new System.Drawing.Point(33, 387);
-            this.txtImpTxtciezka.Name = "txtImpTxtciezka";
-            this.txtImpTxtciezka.Size = new System.Drawing.Size(359, 20);
-            this.txtImpTxtciezka.TabIndex = 9;
+            this.txtImpTxtSciezka.Location = new System.Drawing.Point(33, 387);
+            this.txtImpTxtSciezka.Name = "txtImpTxtSciezka";
+            this.txtImpTxtSciezka.Size = new System.Drawing.Size(359, 20);
+            this.txtImpTxtSciezka.TabIndex = 9;
             // 
             // btnPlikImpTxt
             // 
@@ -1009,18 +1009,18 @@ namespace EksportImport
             this.lblSqlRowsLicznik.TabIndex = 30;
             this.lblSqlRowsLicznik.Text = "Zaimportowano:";
             // 
-            // checkBox2
+            // chkImportDomyslny
             // 
-            this.checkBox2.AutoSize = true;
-            this.checkBox2.Checked = true;
-            this.checkBox2.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBox2.Enabled = false;
-            this.checkBox2.Location = new System.Drawing.Point(238, 101);
-            this.checkBox2.Name = "checkBox2";
-            this.checkBox2.Size = new System.Drawing.Size(114, 17);
-            this.checkBox2.TabIndex = 29;
-            this.checkBox2.Text = "Schemat domyślny";
-            this.checkBox2.UseVisualStyleBackColor = true;
+            this.chkImportDomyslny.AutoSize = true;
+            this.chkImportDomyslny.Checked = true;
+            this.chkImportDomyslny.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkImportDomyslny.Enabled = false;
+            this.chkImportDomyslny.Location = new System.Drawing.Point(238, 101);
+            this.chkImportDomyslny.Name = "chkImportDomyslny";
+            this.chkImportDomyslny.Size = new System.Drawing.Size(114, 17);
+            this.chkImportDomyslny.TabIndex = 29;
+            this.chkImportDomyslny.Text = "Schemat domyślny";
+            this.chkImportDomyslny.UseVisualStyleBackColor = true;
             // 
             // btnSave_Direct
             // 
@@ -1066,7 +1066,7 @@ namespace EksportImport
             this.btnZapiszKonfImpTxt.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.tlTp.SetToolTip(this.btnZapiszKonfImpTxt, "Operacja zapisuje bieżące ustawienia jako konfigurację do bazy.");
             this.btnZapiszKonfImpTxt.UseVisualStyleBackColor = true;
-            this.btnZapiszKonfImpTxt.Click += new System.EventHandler(this.btnZapiszKonfImpTxt_Click_1);
+            this.btnZapiszKonfImpTxt.Click += new System.EventHandler(this.btnZapiszKonfImpTxt_Click);
             // 
             // impTxtNazwaSchematu
             // 
@@ -1154,7 +1154,7 @@ namespace EksportImport
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.rbWin1250);
-            this.groupBox1.Controls.Add(this.rdcp842);
+            this.groupBox1.Controls.Add(this.rdcp852);
             this.groupBox1.Controls.Add(this.rdbIUtf8);
             this.groupBox1.Controls.Add(this.rdbIAnsi);
             this.groupBox1.Controls.Add(this.rdbIIso88592);
@@ -1175,15 +1175,15 @@ namespace EksportImport
             this.rbWin1250.Text = "Windows-1250";
             this.rbWin1250.UseVisualStyleBackColor = true;
             // 
-            // rdcp842
+            // rdcp852
             // 
-            this.rdcp842.AutoSize = true;
-            this.rdcp842.Location = new System.Drawing.Point(6, 82);
-            this.rdcp842.Name = "rdcp842";
-            this.rdcp842.Size = new System.Drawing.Size(60, 17);
-            this.rdcp842.TabIndex = 3;
-            this.rdcp842.Text = "CP-852";
-            this.rdcp842.UseVisualStyleBackColor = true;
+            this.rdcp852.AutoSize = true;
+            this.rdcp852.Location = new System.Drawing.Point(6, 82);
+            this.rdcp852.Name = "rdcp852";
+            this.rdcp852.Size = new System.Drawing.Size(60, 17);
+            this.rdcp852.TabIndex = 3;
+            this.rdcp852.Text = "CP-852";
+            this.rdcp852.UseVisualStyleBackColor = true;
             // 
             // rdbIUtf8
             // 
@@ -1251,7 +1251,7 @@ namespace EksportImport
             this.ImpTxtSciezkaPliku.Name = "ImpTxtSciezkaPliku";
             this.ImpTxtSciezkaPliku.Size = new System.Drawing.Size(216, 20);
             this.ImpTxtSciezkaPliku.TabIndex = 12;
-            this.ImpTxtSciezkaPliku.TextChanged += new System.EventHandler(this.textBox5_TextChanged);
+            this.ImpTxtSciezkaPliku.TextChanged += new System.EventHandler(this.ImpTxtSciezkaPliku_TextChanged);
             // 
             // tpEksportXml
             // 

@@ -158,13 +158,13 @@ namespace EksportImport
         /// Saves the text import settings for the schema chosen in cmbImpTxtSchemat. SelectedValue
         /// must be set, or ToString throws before anything is sent.
         /// </summary>
-        private void btnZapiszKonfImpTxt_Click_1(object sender, System.EventArgs e)
+        private void btnZapiszKonfImpTxt_Click(object sender, System.EventArgs e)
         {
             SqlConnection sqlConnection = new SqlConnection(GlobalSettings.Conn);
             string nazwaUzytkownika = cmbImpTxtSchemat.SelectedValue.ToString();
             // This is an UPDATE, so it only changes an existing row for this user with CNF=1. If
             // no such row exists, zero rows are affected and no error is raised.
-            string strInsert =
+            string strUpdate =
                     "UPDATE dbo.MAGEXT_ks_konf_ie set NAZWA_PROCEDURY=@ProcImp, CZY_NAZWY_KOLUMNY=@CzyNazKol, TABELA_IMP=@TabelaImp,KODOWANIE=@Kodowanie,SEPARATOR=@Separator,SEPARATOR_TXT=@SeparatorTxt,SCIEZKA=@Sciezka, ID_FIRMY=@IdFirmy, ID_MAGAZYNU=@IdMag, ID_OBIEKTU=@IdObiektu, ID_UZYTKOWNIKA=@IdUzytkownika,  ZAKRES_OD=@ZakresOd, ZAKRES_DO=@ZakresDo, KOD_KONTEKSTU=@Kontekst,ID_NADRZEDNEGO=@IdNadrzednego ,SCIEZKA_CHK=@SCIEZKA_CHK , DODAJ_ID_DO_TAB=@DodajIdDoTab where NAZWA_UZYTKOWNIKA=@NazwaUzytkownika and CNF=1";
 
             try
@@ -176,7 +176,7 @@ namespace EksportImport
 
                 using (sqlConnection)
                 {
-                    SqlCommand sqlCommand = new SqlCommand(strInsert, sqlConnection);
+                    SqlCommand sqlCommand = new SqlCommand(strUpdate, sqlConnection);
 
                     // The command is given 10 seconds to run. A single-row update is expected to
                     // finish well inside that.
@@ -234,7 +234,7 @@ namespace EksportImport
                     {
                         KodowanieParm.Value = "UTF8";
                     }
-                    else if (rdcp842.Checked == true)
+                    else if (rdcp852.Checked == true)
                     {
                         KodowanieParm.Value = "cp1250";
                     }
@@ -280,7 +280,7 @@ namespace EksportImport
                     // Scieżka
                     SqlParameter SciezkaParm = new SqlParameter("@Sciezka", SqlDbType.VarChar, 255);
                     
-                    SciezkaParm.Value = txtImpTxtciezka.Text.ToString();
+                    SciezkaParm.Value = txtImpTxtSciezka.Text.ToString();
 
                     sqlCommand.Parameters.Add(SciezkaParm);
 
@@ -369,18 +369,18 @@ namespace EksportImport
                     sqlCommand.Parameters.Add(ZakresDoParm);
 
                     //Kod kontekstu
-                    SqlParameter KodKontekstuPram = new SqlParameter("@Kontekst", SqlDbType.TinyInt);
+                    SqlParameter KodKontekstuParm = new SqlParameter("@Kontekst", SqlDbType.TinyInt);
 
                     if (chlImpTxtKontekst.Checked == true)
                     {
-                        KodKontekstuPram.Value = 1;
+                        KodKontekstuParm.Value = 1;
                     }
                     else
                     {
-                        KodKontekstuPram.Value = 0;
+                        KodKontekstuParm.Value = 0;
                     }
 
-                    sqlCommand.Parameters.Add(KodKontekstuPram);
+                    sqlCommand.Parameters.Add(KodKontekstuParm);
 
                     // Id Nadrzednego
                     SqlParameter IdNadrzednegoParm = new SqlParameter("@IdNadrzednego", SqlDbType.TinyInt);
@@ -477,7 +477,7 @@ namespace EksportImport
 
             if (Otworz.ShowDialog() == DialogResult.OK)
             {
-                txtImpTxtciezka.Text = Otworz.FileName.ToString();
+                txtImpTxtSciezka.Text = Otworz.FileName.ToString();
             }
         }
 
@@ -527,11 +527,11 @@ namespace EksportImport
             string nazwaUzytkownika = cmbExTxtSchemat.SelectedValue.ToString();
 
             // Instrukcja sql
-            string strInsert =
+            string strUpdate =
                     "UPDATE dbo.MAGEXT_ks_konf_ie set NAZWA_PROCEDURY=@ProcImp, CZY_NAZWY_KOLUMNY=@CzyNazKol, KODOWANIE=@Kodowanie,SEPARATOR=@Separator, WYSLIJ_PO_EXPORCIE=@WyslijPoExporcie,SCIEZKA=@Sciezka, ID_FIRMY=@IdFirmy, ID_MAGAZYNU=@IdMag, ID_OBIEKTU=@IdObiektu, ID_UZYTKOWNIKA=@IdUzytkownika,  ZAKRES_OD=@ZakresOd, ZAKRES_DO=@ZakresDo, KOD_KONTEKSTU=@Kontekst, ID_NADRZEDNEGO=@IdNadrzednego, SCIEZKA_CHK=@SCIEZKA_CHK where NAZWA_UZYTKOWNIKA=@NazwaUzytkownika and CNF=1";
             try
             {
-                SqlCommand sqlCommand = new SqlCommand(strInsert, sqlConnection);
+                SqlCommand sqlCommand = new SqlCommand(strUpdate, sqlConnection);
 
                 // The connection is reached through the command here. It is the same object that
                 // the using block below disposes.
@@ -720,16 +720,16 @@ namespace EksportImport
                     sqlCommand.Parameters.Add(ZakresDoParm);
 
                     //Kod kontekstu
-                    SqlParameter KodKontekstuPram = new SqlParameter("@Kontekst", SqlDbType.TinyInt);
+                    SqlParameter KodKontekstuParm = new SqlParameter("@Kontekst", SqlDbType.TinyInt);
                     if (chlExTxtKontekst.Checked == true)
                     {
-                        KodKontekstuPram.Value = 1;
+                        KodKontekstuParm.Value = 1;
                     }
                     else
                     {
-                        KodKontekstuPram.Value = 0;
+                        KodKontekstuParm.Value = 0;
                     }
-                    sqlCommand.Parameters.Add(KodKontekstuPram);
+                    sqlCommand.Parameters.Add(KodKontekstuParm);
 
                     // Id Nadrzednego
                     SqlParameter IdNadrzednegoParm = new SqlParameter("@IdNadrzednego", SqlDbType.TinyInt);
@@ -772,10 +772,10 @@ namespace EksportImport
             string nazwaUzytkownika = cmbExXmlSchemat.SelectedValue.ToString();
 
             // Instrukcja sql
-            string strInsert =
+            string strUpdate =
                     "UPDATE dbo.MAGEXT_ks_konf_ie set NAZWA_PROCEDURY=@ProcImp, SCIEZKA=@Sciezka, WYSLIJ_PO_EXPORCIE=@WyslijPoExporcie, ID_FIRMY=@IdFirmy, ID_MAGAZYNU=@IdMag, ID_OBIEKTU=@IdObiektu, ID_UZYTKOWNIKA=@IdUzytkownika,  ZAKRES_OD=@ZakresOd, ZAKRES_DO=@ZakresDo, KOD_KONTEKSTU=@Kontekst, ID_NADRZEDNEGO=@IdNadrzednego, SCIEZKA_CHK=@SCIEZKA_CHK, KODOWANIE=@KODOWANIE  where NAZWA_UZYTKOWNIKA=@NazwaUzytkownika and CNF=1";
 
-            SqlCommand sqlCommand = new SqlCommand(strInsert, sqlConnection);
+            SqlCommand sqlCommand = new SqlCommand(strUpdate, sqlConnection);
 
             if (sqlCommand.Connection.State != System.Data.ConnectionState.Open)
             {
@@ -903,16 +903,16 @@ namespace EksportImport
             sqlCommand.Parameters.Add(ZakresDoParm);
 
             //Kod kontekstu
-            SqlParameter KodKontekstuPram = new SqlParameter("@Kontekst", SqlDbType.TinyInt);
+            SqlParameter KodKontekstuParm = new SqlParameter("@Kontekst", SqlDbType.TinyInt);
             if (chlExXmlKontekst.Checked == true)
             {
-                KodKontekstuPram.Value = 1;
+                KodKontekstuParm.Value = 1;
             }
             else
             {
-                KodKontekstuPram.Value = 0;
+                KodKontekstuParm.Value = 0;
             }
-            sqlCommand.Parameters.Add(KodKontekstuPram);
+            sqlCommand.Parameters.Add(KodKontekstuParm);
 
             // Id Nadrzednego
             SqlParameter IdNadrzednegoParm = new SqlParameter("@IdNadrzednego", SqlDbType.TinyInt);
@@ -1001,7 +1001,7 @@ namespace EksportImport
         }
 
         // Eksport do pliku XML z procedury
-        private bool ExpToXmlFile(string fileOut, CheckBox ckbckbUzywajKodowania)
+        private bool ExpToXmlFile(string fileOut, CheckBox ckbUzywajKodowania)
         {
             // Any exception during the export is caught here and shown as an error message; the
             // caller learns of it from the false result.
@@ -1089,13 +1089,13 @@ namespace EksportImport
                     cmd.Parameters.Add(iZakresDo);
                 }
 
-                SqlParameter i_kod_kontekstu_ph;
+                SqlParameter iKontekst;
                 if (chlExXmlKontekst.Checked == true)
                 {
                     // Parametr kod_kontekstu
-                    i_kod_kontekstu_ph = new SqlParameter("@kod_kontekstu", SqlDbType.Int);
-                    i_kod_kontekstu_ph.Value = GlobalSettings.Kontekst;
-                    cmd.Parameters.Add(i_kod_kontekstu_ph);
+                    iKontekst = new SqlParameter("@kod_kontekstu", SqlDbType.Int);
+                    iKontekst.Value = GlobalSettings.Kontekst;
+                    cmd.Parameters.Add(iKontekst);
                 }
 
                 SqlParameter iIdNadrzednego;
@@ -1119,10 +1119,10 @@ namespace EksportImport
 
                 using (Conn)
                 {
-                    // The reader depends on the open connection, so ShowXml must finish consuming
+                    // The reader depends on the open connection, so SaveXml must finish consuming
                     // it before the connection is closed.
                     inStream = cmd.ExecuteXmlReader();
-                    ShowXml(inStream, fileOut, ckbUzywajKodowania, cmbListaKodowania);
+                    SaveXml(inStream, fileOut, ckbUzywajKodowania, cmbListaKodowania);
                     Conn.Close();
                 }
 

@@ -167,13 +167,13 @@ namespace EksportImport
 		}
 		#endregion
 		
-		#region btnKonfiguracjaSrv_Click
+		#region btnKonfiguracjaSrvTxt_Click
 		
 		/// <summary>
 		/// Any state other than e-mail checked, including both radio buttons disabled, opens the
 		/// FTP settings window.
 		/// </summary>
-		private void btnKonfiguracjaSrv_Click(object sender, System.EventArgs e)
+		private void btnKonfiguracjaSrvTxt_Click(object sender, System.EventArgs e)
 		{
 		
 			//txt
@@ -237,13 +237,13 @@ namespace EksportImport
 		}
 		#endregion
 		
-		#region chkWyslijEmail_CheckedChanged
+		#region chkTXTWyslijEmail_CheckedChanged
 		
 		/// <summary>
 		/// Handles the text-export send checkbox; turning it off clears the address and disables
 		/// both delivery choices.
 		/// </summary>
-		private void chkWyslijEmail_CheckedChanged(object sender, EventArgs e)
+		private void chkTXTWyslijEmail_CheckedChanged(object sender, EventArgs e)
 		{
 			if (chkTXTWyslijEmail.Checked)
 			{

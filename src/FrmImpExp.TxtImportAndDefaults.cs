@@ -14,7 +14,7 @@ namespace EksportImport
         //************************************************************************************
         private void SaveToDatabase_withDataSet()
         {
-            string pathPlikCsv = txtImpTxtciezka.Text.ToString();
+            string pathPlikCsv = txtImpTxtSciezka.Text.ToString();
 
             if (File.Exists(pathPlikCsv) == false)
             {
@@ -99,7 +99,7 @@ namespace EksportImport
 
             // The drop runs before the create, so repeating an import replaces the table and its
             // earlier rows.
-            tworzeneiTabeli(dropTable); tworzeneiTabeli(tablica);
+            tworzenieTabeli(dropTable); tworzenieTabeli(tablica);
 
             foreach (string nazwaKolumny in kolumnyNaglowkow)
             {
@@ -211,7 +211,7 @@ namespace EksportImport
             }
             tablica1 += ")\r\n";
 
-            tworzeneiTabeli(dropTable); tworzeneiTabeli(tablica1);
+            tworzenieTabeli(dropTable); tworzenieTabeli(tablica1);
 
             // No column mappings are set, so the bulk copy matches columns by ordinal. The order
             // here must match the CREATE statement.
@@ -446,7 +446,7 @@ namespace EksportImport
                                 case "iso88592": rdbIIso88592.Checked = true; break;
                                 case "Ansi": rdbIAnsi.Checked = true; break;
                                 case "UTF8": rdbIUtf8.Checked = true; break;
-                                case "cp1250": rdcp842.Checked = true; break;
+                                case "cp1250": rdcp852.Checked = true; break;
                                 case "1250": rbWin1250.Checked = true; break;
                                 // An unknown or empty encoding falls back to UTF8.
                                 default: rdbIUtf8.Checked = true; break;
@@ -467,7 +467,7 @@ namespace EksportImport
                             }
 
                             // File path
-                            txtImpTxtciezka.Text = configReader["SCIEZKA"].ToString();
+                            txtImpTxtSciezka.Text = configReader["SCIEZKA"].ToString();
                             string path = configReader["SCIEZKA"].ToString();
                             // Takes the part after the last backslash, or the whole value if it
                             // has none.
@@ -545,7 +545,7 @@ namespace EksportImport
             }
         }
 
-        private void textBox5_TextChanged(object sender, EventArgs e)
+        private void ImpTxtSciezkaPliku_TextChanged(object sender, EventArgs e)
         {
             // Any change to the path text recomputes the folder and file name. An emptied box
             // keeps the last ones, and a root path has no folder.
@@ -553,7 +553,7 @@ namespace EksportImport
             if (fileCSV.Trim() == "") return;
             System.IO.FileInfo fi1 = new System.IO.FileInfo(fileCSV);
             dirCSV = fi1.DirectoryName;
-            FileNevCSV = fi1.Name.ToString();
+            FileNameCSV = fi1.Name.ToString();
         }
 
         // Domyślna konfiguracja Eksportu do pliku XML
@@ -613,8 +613,8 @@ namespace EksportImport
                         for (int i = 0; i < keys.Length; i++)
                             cbs[i].Checked = configReader[keys[i]].ToString() == "1";
 
-                        // Set extra flag
-                        GlobalSettings.ExtraFlag = configReader["KS"].ToString() == "1";
+                        // KS flag: the XML is written and read in the wrapped form
+                        GlobalSettings.FormatKS = configReader["KS"].ToString() == "1";
 
                         // Email notification flag
                         switch (configReader["WYSLIJ_PO_EXPORCIE"].ToString())

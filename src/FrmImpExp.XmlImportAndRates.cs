@@ -17,7 +17,7 @@ namespace EksportImport
     {
 
 
-        private static void ShowXml(System.Xml.XmlReader xml, string sciezka, CheckBox ckbUzywajKodowania, ComboBox cmbListaKodowania)
+        private static void SaveXml(System.Xml.XmlReader xml, string sciezka, CheckBox ckbUzywajKodowania, ComboBox cmbListaKodowania)
         {
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.Load(xml); // Nadanie zmiennej przechowującej dane XML
@@ -39,7 +39,7 @@ namespace EksportImport
                 doc.Save(sciezka);
             }
             else { doc.Save(sciezka); }
-            if (GlobalSettings.ExtraFlag == true)
+            if (GlobalSettings.FormatKS == true)
             {
                 // The wrapped form is built from the document string in memory and overwrites the
                 // file just saved, so the earlier Save only matters when the flag is off.
@@ -226,7 +226,7 @@ namespace EksportImport
 
                     // With the flag on, the file is treated as the wrapped export format and only
                     // the <dokumenty> part is parsed.
-                    if (GlobalSettings.ExtraFlag == true)
+                    if (GlobalSettings.FormatKS == true)
                     {
                         System.Text.StringBuilder sb = new System.Text.StringBuilder();
                         string xmlData;                                                         // dane odczytane z pliku
@@ -514,7 +514,7 @@ namespace EksportImport
                     if (chSciezka.Checked)
                     {
                         SqlParameter sqlParam9 = new SqlParameter("@Sciezka", System.Data.SqlDbType.NVarChar);
-                        sqlParam9.Value = txtImpTxtciezka.Text.ToString();
+                        sqlParam9.Value = txtImpTxtSciezka.Text.ToString();
                         cmd.Parameters.Add(sqlParam9);
                     }
 

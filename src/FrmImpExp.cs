@@ -16,7 +16,7 @@ namespace EksportImport
         #region Variables
         string fileCSV;
         string dirCSV;
-        string fileNevCSV;
+        string fileNameCSV;
         #endregion
 
         #region Zmienne składowe
@@ -59,7 +59,7 @@ namespace EksportImport
         private System.Windows.Forms.RadioButton rdbIUtf8;
         private System.Windows.Forms.RadioButton rdbIAnsi;
         private System.Windows.Forms.RadioButton rdbIIso88592;
-        private System.Windows.Forms.RadioButton rdcp842;
+        private System.Windows.Forms.RadioButton rdcp852;
         private System.Windows.Forms.TextBox exNazwaSchematu;
 
         private System.Windows.Forms.GroupBox groupBox2;
@@ -75,7 +75,7 @@ namespace EksportImport
         private System.Windows.Forms.Button btnZapiszKonfImpTxt;
         private System.Windows.Forms.CheckBox ckbxNaglowkiKolumn;
         private System.Windows.Forms.CheckBox chkEksportDomyslny;
-        private System.Windows.Forms.CheckBox checkBox2;
+        private System.Windows.Forms.CheckBox chkImportDomyslny;
         private System.Windows.Forms.ToolTip tlTp;
         private System.Windows.Forms.TabPage tpEksportXml;
         private System.Windows.Forms.TabPage tpImportXml;
@@ -89,7 +89,7 @@ namespace EksportImport
         private System.Windows.Forms.Label lblImpXmlProc;
         private System.Windows.Forms.TextBox txtImpXmlProc;
         private System.Windows.Forms.TextBox txtImpXmlSciezka;
-        private System.Windows.Forms.TextBox txtImpTxtciezka;
+        private System.Windows.Forms.TextBox txtImpTxtSciezka;
         private System.Windows.Forms.Button btnPlikImpTxt;
         private System.Windows.Forms.Button btnPlikExXml;
         private System.Windows.Forms.Button btnPlikImpXml;
@@ -449,10 +449,10 @@ namespace EksportImport
             }
         }
 
-        public string FileNevCSV
+        public string FileNameCSV
         {
-            get { return fileNevCSV; }
-            set { fileNevCSV = value; }
+            get { return fileNameCSV; }
+            set { fileNameCSV = value; }
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -536,7 +536,7 @@ namespace EksportImport
         /// Typing a custom separator selects the Other option, so the typed character takes effect
         /// without another click.
         /// </summary>
-        private void txtSeparatorOtherChar_TxtChenged(object sender, EventArgs e)
+        private void txtSeparatorOtherChar_TextChanged(object sender, EventArgs e)
         {
             rdbSeparatorOther.Checked = true;
         }
@@ -597,7 +597,7 @@ namespace EksportImport
                 {
                     return Encoding.UTF8;
                 }
-                else if(rdcp842.Checked)
+                else if(rdcp852.Checked)
                 {
                     return Encoding.GetEncoding(852);
                 }
@@ -848,7 +848,7 @@ namespace EksportImport
         #endregion
         #region Importowanie txt
 
-        private void button5_Click(object sender, EventArgs e)
+        private void ImpBtnPlik_Click(object sender, EventArgs e)
         {
             // Starts the dialog in the executable's folder. RestoreDirectory puts the working
             // directory back afterwards.
@@ -880,7 +880,7 @@ namespace EksportImport
         /// Executes the given text as a single non-query command on a new connection. The using
         /// disposes that connection even when execution throws.
         /// </summary>
-        public void tworzeneiTabeli(string cmdTxt)
+        public void tworzenieTabeli(string cmdTxt)
         {
             SqlConnection conn = new SqlConnection(GlobalSettings.Conn);
             SqlCommand cmd = new SqlCommand(cmdTxt, conn);

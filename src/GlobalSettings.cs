@@ -22,7 +22,7 @@ namespace EksportImport
         private static string _Kontekst;
         private static string _IdNadrzednego;
         private static string _Nip;
-        private static Boolean _extraFlag;
+        private static Boolean _formatKS;
 
         public static string Server
         {
@@ -101,7 +101,7 @@ namespace EksportImport
         }
         /// <summary>
         /// Builds a multi-line summary with CRLF line breaks. Unset fields concatenate as empty
-        /// text, so the output is never null, e.g. "Id firmy: \r\n". NIP and ExtraFlag are not
+        /// text, so the output is never null, e.g. "Id firmy: \r\n". NIP and FormatKS are not
         /// included.
         /// </summary>
         public static string PodajParametryGlo()
@@ -117,10 +117,10 @@ namespace EksportImport
                 "Id nadrzednego: " + _IdNadrzednego + "\r\n";
             return t;
         }
-        public static Boolean ExtraFlag
+        public static Boolean FormatKS
         {
-            get { return _extraFlag; }
-            set { _extraFlag = value; }
+            get { return _formatKS; }
+            set { _formatKS = value; }
         }
 
     }

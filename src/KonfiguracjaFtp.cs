@@ -27,7 +27,7 @@ namespace EksportImport
         private Label lbHasloFtp;
         private Label lbUzytkownikFtp;
         private Button btnAnulujFtp;
-        private Button btnZpiszFtp;
+        private Button btnZapiszFtp;
        
         #endregion
         
@@ -47,7 +47,7 @@ namespace EksportImport
             Close();
         }
         
-        private void btnZpiszFtp_Click(object sender, EventArgs e)
+        private void btnZapiszFtp_Click(object sender, EventArgs e)
         {
             // Closes only after a successful save, so the entered settings can be corrected.
             if (ZapiszKonfiguracjeFTP())
@@ -269,7 +269,7 @@ namespace EksportImport
             this.lbHasloFtp = new System.Windows.Forms.Label();
             this.lbUzytkownikFtp = new System.Windows.Forms.Label();
             this.btnAnulujFtp = new System.Windows.Forms.Button();
-            this.btnZpiszFtp = new System.Windows.Forms.Button();
+            this.btnZapiszFtp = new System.Windows.Forms.Button();
             this.gbFtp.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -351,15 +351,15 @@ namespace EksportImport
             this.btnAnulujFtp.UseVisualStyleBackColor = true;
             this.btnAnulujFtp.Click += new System.EventHandler(this.btnAnulujFtp_Click);
             // 
-            // btnZpiszFtp
+            // btnZapiszFtp
             // 
-            this.btnZpiszFtp.Location = new System.Drawing.Point(323, 132);
-            this.btnZpiszFtp.Name = "btnZpiszFtp";
-            this.btnZpiszFtp.Size = new System.Drawing.Size(75, 23);
-            this.btnZpiszFtp.TabIndex = 3;
-            this.btnZpiszFtp.Text = "Zapisz";
-            this.btnZpiszFtp.UseVisualStyleBackColor = true;
-            this.btnZpiszFtp.Click += new System.EventHandler(this.btnZpiszFtp_Click);
+            this.btnZapiszFtp.Location = new System.Drawing.Point(323, 132);
+            this.btnZapiszFtp.Name = "btnZapiszFtp";
+            this.btnZapiszFtp.Size = new System.Drawing.Size(75, 23);
+            this.btnZapiszFtp.TabIndex = 3;
+            this.btnZapiszFtp.Text = "Zapisz";
+            this.btnZapiszFtp.UseVisualStyleBackColor = true;
+            this.btnZapiszFtp.Click += new System.EventHandler(this.btnZapiszFtp_Click);
             // 
             // KonfiguracjaFtp
             // 
@@ -367,7 +367,7 @@ namespace EksportImport
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnAnulujFtp;
             this.ClientSize = new System.Drawing.Size(493, 168);
-            this.Controls.Add(this.btnZpiszFtp);
+            this.Controls.Add(this.btnZapiszFtp);
             this.Controls.Add(this.btnAnulujFtp);
             this.Controls.Add(this.gbFtp);
             this.MaximizeBox = false;

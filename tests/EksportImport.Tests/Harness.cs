@@ -138,7 +138,7 @@ namespace EksportImport.Tests
             Members.Session("Server", "localhost");
             Members.Session("BazaDanych", "ERP");
             Members.Session("Conn", Conn);
-            Members.Session("ExtraFlag", false);
+            Members.Session("FormatKS", false);
             Rates = Server(Path.Combine(Root, "stubs", "nbp_server.py") + " " + NbpPort, NbpPort, null);
         }
 

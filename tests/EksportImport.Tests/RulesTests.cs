@@ -26,7 +26,7 @@ namespace EksportImport.Tests
 
                 form.Get<TextBox>("impTxtSeparator").Text = "ab";
                 Assert.True(form.Get<RadioButton>("rdbInny").Checked);
-                form.Get<TextBox>("txtImpTxtciezka").Text = import;
+                form.Get<TextBox>("txtImpTxtSciezka").Text = import;
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Nieprawidłowy separator importu danych."));
             });
@@ -45,7 +45,7 @@ namespace EksportImport.Tests
                 form.Get<TextBox>("exNazwaProcedury").Text = "";
                 form.Press("Eksport_Click");
                 Assert.True(Ui.Said("Nie podano nazwy procedury."));
-                form.Get<TextBox>("txtImpTxtciezka").Text = empty;
+                form.Get<TextBox>("txtImpTxtSciezka").Text = empty;
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Podany plik jest pusty!"));
                 form.Get<TextBox>("txtTableName").Text = "";
@@ -80,7 +80,7 @@ namespace EksportImport.Tests
                 Assert.Equal("Operacja eksportu nie udała się.", status.Text);
 
                 form.Get<TextBox>("impTxtNazwaProc").Text = "nie_ma_importu";
-                form.Get<TextBox>("txtImpTxtciezka").Text = import;
+                form.Get<TextBox>("txtImpTxtSciezka").Text = import;
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Wystąpił problem z wykonaniem procedury nie_ma_importu"));
                 Assert.False(Ui.Said("Wykonano procedurę SQL po imporcie danych"));

@@ -46,7 +46,7 @@ namespace EksportImport.Tests
                 form.Get<TextBox>("txtTableName").Text = "Kontrahenci";
                 form.Get<CheckBox>("ckbxNaglowkiKolumn").Checked = false;
                 form.Get<RadioButton>("rbWin1250").Checked = true;
-            }, "btnZapiszKonfImpTxt_Click_1");
+            }, "btnZapiszKonfImpTxt_Click");
             Assert.Equal("Kontrahenci", f.Get<TextBox>("txtTableName").Text);
             Assert.False(f.Get<CheckBox>("ckbxNaglowkiKolumn").Checked);
             Assert.True(f.Get<RadioButton>("rbWin1250").Checked);
@@ -112,7 +112,7 @@ namespace EksportImport.Tests
             Ui.Run(() =>
             {
                 FrmImpExp main = erp.Open();
-                main.Press("btnKonfiguracjaSrv_Click");
+                main.Press("btnKonfiguracjaSrvTxt_Click");
                 Form dialog = Application.OpenForms.Cast<Form>().Single(x => x is KonfiguracjaEmail);
                 Assert.Equal("127.0.0.1", dialog.Get<TextBox>("txtSerwer").Text);
                 dialog.Get<TextBox>("txtTemat").Text = "Nowy temat żółć";
@@ -138,11 +138,11 @@ namespace EksportImport.Tests
                 Form dialog = Application.OpenForms.Cast<Form>().Single(x => x is KonfiguracjaFtp);
                 Assert.Equal("eksport", dialog.Get<TextBox>("txtUzytkownikFtp").Text);
                 dialog.Get<TextBox>("txtSerwerFtp").Text = "ftp.example.com";
-                dialog.Press("btnZpiszFtp_Click");
+                dialog.Press("btnZapiszFtp_Click");
                 KonfiguracjaFtp again = new KonfiguracjaFtp();
                 Assert.Equal("ftp.example.com", again.Get<TextBox>("txtSerwerFtp").Text);
                 again.Get<TextBox>("txtHasloFtp").Text = "";
-                again.Press("btnZpiszFtp_Click");
+                again.Press("btnZapiszFtp_Click");
                 Assert.True(Ui.Said("Nie podano wszystkich danych, proszę podać dane do serwera FTP."));
                 Assert.False(again.IsDisposed);
             });

@@ -53,7 +53,7 @@ namespace EksportImport.Tests
             Ui.Run(() =>
             {
                 FrmImpExp form = erp.Open();
-                form.Get<TextBox>("txtImpTxtciezka").Text = file;
+                form.Get<TextBox>("txtImpTxtSciezka").Text = file;
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Zaimportowano 2 wierszy do tabeli MAGEXT_IMP_Towary."), string.Join("|", Ui.Messages));
                 Assert.True(Ui.Said("Wykonano procedurę SQL po imporcie danych"));
@@ -76,7 +76,7 @@ namespace EksportImport.Tests
                 FrmImpExp form = erp.Open();
                 form.Get<CheckBox>("ckbxNaglowkiKolumn").Checked = false;
                 form.Get<TextBox>("txtImpTxtSepTxt").Text = "";
-                form.Get<TextBox>("txtImpTxtciezka").Text = file;
+                form.Get<TextBox>("txtImpTxtSciezka").Text = file;
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Wykonano procedurę SQL po imporcie danych"), string.Join("|", Ui.Messages));
                 Assert.False(Ui.Said("Brak separatora tekstu"));
@@ -96,7 +96,7 @@ namespace EksportImport.Tests
                 form.Get<CheckBox>("ckbxDodIDUsrToNagTab").Checked = true;
                 form.Get<TextBox>("txtImpTxtSepTxt").Text = "";
                 form.Get<TextBox>("impTxtNazwaProc").Text = "";
-                form.Get<TextBox>("txtImpTxtciezka").Text = file;
+                form.Get<TextBox>("txtImpTxtSciezka").Text = file;
                 form.Press("btnSave_Direct_Click");
                 Assert.True(Ui.Said("Nie podano nazwy procedury.\r\nProces zakończył się na imporcie danych."), string.Join("|", Ui.Messages));
             });
@@ -113,12 +113,12 @@ namespace EksportImport.Tests
             Ui.Run(() =>
             {
                 FrmImpExp form = erp.Open();
-                form.Get<RadioButton>("rdcp842").Checked = true;
-                form.Get<TextBox>("txtImpTxtciezka").Text = dos;
+                form.Get<RadioButton>("rdcp852").Checked = true;
+                form.Get<TextBox>("txtImpTxtSciezka").Text = dos;
                 form.Press("btnSave_Direct_Click");
                 dosName = erp.Rows("select nazwa from MAGEXT_IMP_Towary")[0][0];
                 form.Get<RadioButton>("rdbIAnsi").Checked = true;
-                form.Get<TextBox>("txtImpTxtciezka").Text = ansi;
+                form.Get<TextBox>("txtImpTxtSciezka").Text = ansi;
                 form.Press("btnSave_Direct_Click");
             });
             Assert.Equal("Śruba", dosName);
