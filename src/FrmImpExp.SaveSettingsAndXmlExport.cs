@@ -189,7 +189,7 @@ namespace EksportImport
                     SqlParameter SNameProcParm = new SqlParameter("@ProcImp", SqlDbType.VarChar, 100);
                     // For a VarChar parameter with a size, text longer than the size is cut to
                     // that length when sent. Here the limit is 100 characters.
-                    SNameProcParm.Value = impTxtNazwaProc.Text.ToString();
+                    SNameProcParm.Value = impTxtNazwaProc.Text;
                     sqlCommand.Parameters.Add(SNameProcParm);
 
                     // Czy Nazwy kolumn
@@ -213,7 +213,7 @@ namespace EksportImport
                     SqlParameter TabImpParm = new SqlParameter("@TabelaImp", SqlDbType.VarChar, 255);
                     // The stored table name always carries the MAGEXT_IMP_ prefix. For example,
                     // "Towary" is saved as "MAGEXT_IMP_Towary".
-                    TabImpParm.Value = "MAGEXT_IMP_" + txtTableName.Text.ToString();
+                    TabImpParm.Value = "MAGEXT_IMP_" + txtTableName.Text;
                     sqlCommand.Parameters.Add(TabImpParm);
 
                     // Kodowanie
@@ -273,14 +273,14 @@ namespace EksportImport
                     // SeparatorTxt
                     SqlParameter SeparatorTxt = new SqlParameter("@SeparatorTxt", SqlDbType.VarChar, 5);
                     
-                    SeparatorTxt.Value = txtImpTxtSepTxt.Text.ToString();
+                    SeparatorTxt.Value = txtImpTxtSepTxt.Text;
 
                     sqlCommand.Parameters.Add(SeparatorTxt);
 
                     // Scieżka
                     SqlParameter SciezkaParm = new SqlParameter("@Sciezka", SqlDbType.VarChar, 255);
                     
-                    SciezkaParm.Value = txtImpTxtSciezka.Text.ToString();
+                    SciezkaParm.Value = txtImpTxtSciezka.Text;
 
                     sqlCommand.Parameters.Add(SciezkaParm);
 
@@ -434,7 +434,7 @@ namespace EksportImport
             }
             catch (SqlException SqlEx)
             {
-                MessageBox.Show(SqlEx.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(SqlEx.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -477,7 +477,7 @@ namespace EksportImport
 
             if (Otworz.ShowDialog() == DialogResult.OK)
             {
-                txtImpTxtSciezka.Text = Otworz.FileName.ToString();
+                txtImpTxtSciezka.Text = Otworz.FileName;
             }
         }
 
@@ -493,7 +493,7 @@ namespace EksportImport
 
             if (Otworz.ShowDialog() == DialogResult.OK)
             {
-                txtImpXmlSciezka.Text = Otworz.FileName.ToString();
+                txtImpXmlSciezka.Text = Otworz.FileName;
             }
         }
 
@@ -549,7 +549,7 @@ namespace EksportImport
 
                     // Procedura exportu
                     SqlParameter SNameProcParm = new SqlParameter("@ProcImp", SqlDbType.VarChar, 100);
-                    SNameProcParm.Value = exNazwaProcedury.Text.ToString();
+                    SNameProcParm.Value = exNazwaProcedury.Text;
                     sqlCommand.Parameters.Add(SNameProcParm);
 
                     // Czy Nazwy kolumn
@@ -631,7 +631,7 @@ namespace EksportImport
                     
                     // Scieżka
                     SqlParameter SciezkaParm = new SqlParameter("@Sciezka", SqlDbType.VarChar, 255);
-                    SciezkaParm.Value = exTxtSciezka.Text.ToString();
+                    SciezkaParm.Value = exTxtSciezka.Text;
                     sqlCommand.Parameters.Add(SciezkaParm);
 
                     //DOMYŚLNA SCIEZKA
@@ -753,7 +753,7 @@ namespace EksportImport
 
             catch (SqlException SqlEx)
             {
-                MessageBox.Show(SqlEx.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(SqlEx.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             finally
@@ -790,12 +790,12 @@ namespace EksportImport
 
             // Procedura exportu
             SqlParameter SNameProcParm = new SqlParameter("@ProcImp", SqlDbType.VarChar, 100);
-            SNameProcParm.Value = txtExXmlProc.Text.ToString();
+            SNameProcParm.Value = txtExXmlProc.Text;
             sqlCommand.Parameters.Add(SNameProcParm);
 
             // Scieżka
             SqlParameter SciezkaParm = new SqlParameter("@Sciezka", SqlDbType.VarChar, 255);
-            SciezkaParm.Value = txtExXmlSciezka.Text.ToString();
+            SciezkaParm.Value = txtExXmlSciezka.Text;
             sqlCommand.Parameters.Add(SciezkaParm);
 
             //DOMYŚLNA SCIEZKA
@@ -813,7 +813,7 @@ namespace EksportImport
             // The encoding is stored exactly as typed or picked in cmbListaKodowania, up to 255
             // characters.
             SqlParameter KODOWANIEParm = new SqlParameter("@KODOWANIE", SqlDbType.VarChar, 255);
-            KODOWANIEParm.Value = cmbListaKodowania.Text.ToString();
+            KODOWANIEParm.Value = cmbListaKodowania.Text;
             sqlCommand.Parameters.Add(KODOWANIEParm);
 
             SqlParameter WyslijEmailPARM = new SqlParameter("@WyslijPoExporcie", SqlDbType.TinyInt);
@@ -942,11 +942,11 @@ namespace EksportImport
         private void btnEksportXml_Click(object sender, System.EventArgs e)
         {
             // Sprawdzanie czy podane
-            if (txtExXmlProc.Text.ToString() != "")
+            if (txtExXmlProc.Text != "")
             {
                 // Jeżeli uzywaj kodowania jest zaznaczone
                 // i nie jest podane kodowanie to pokaż komunikat
-                if (ckbUzywajKodowania.Checked == true && cmbListaKodowania.Text.ToString() == "")
+                if (ckbUzywajKodowania.Checked == true && cmbListaKodowania.Text == "")
                 {
                     // When "use encoding" is checked, an encoding must be chosen. The export does
                     // not start without one.
@@ -957,7 +957,7 @@ namespace EksportImport
                 else
                 {
                     // Eksport procedurą do pliku XML
-                    if (ExpToXmlFile(txtExXmlSciezka.ToString(), ckbUzywajKodowania) == false) return;
+                    if (ExpToXmlFile(txtExXmlSciezka.Text, ckbUzywajKodowania) == false) return;
                     // The address and the file path are read after the export, and the file is
                     // sent from the path in the text box.
                     string Adres = txtAdresDoXml.Text;
@@ -1017,7 +1017,7 @@ namespace EksportImport
                 cmd.Connection = Conn;
 
                 // Nazwa procedury
-                cmd.CommandText = txtExXmlProc.Text.ToString();
+                cmd.CommandText = txtExXmlProc.Text;
                 // No time limit, because exports can run for a long time.
                 cmd.CommandTimeout = 0;
 
@@ -1025,11 +1025,8 @@ namespace EksportImport
                 // query.
                 cmd.CommandType = CommandType.StoredProcedure;
 
-                // Scieżka pliku wyjściowego
-                fileOut = txtExXmlSciezka.Text.Replace("\\", "\\");
-
                 // Kodowanie z listy kodowanie
-                string Kodowanie = cmbListaKodowania.Text.ToString();
+                string Kodowanie = cmbListaKodowania.Text;
 
                 // Each parameter is added only when its box is checked. The procedure must accept
                 // these names and have defaults for any that are left out. All of them are sent as
@@ -1137,7 +1134,7 @@ namespace EksportImport
             {
                 // The status stays red after a failure.
                 UstawStatus("Operacja eksportu nie udała się.", "Red");
-                MessageBox.Show("Operacja eksportu do pliku XML nie powiodła się! \r\n" + Ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Operacja eksportu do pliku XML nie powiodła się! \r\n" + Ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }

@@ -41,7 +41,6 @@ namespace EksportImport
 				// value leaves the parameter without a value and the command fails.
 				da.SelectCommand.Parameters.AddWithValue("@nazwa_schematu", _queryCondition ?? string.Empty);
 				da.SelectCommand.Parameters.AddWithValue("@kontekst", GlobalSettings.Kontekst.ToString());
-				DataTable dt = new DataTable();
 
 				// Fill opens and closes the connection itself when it finds it closed, so no
 				// explicit Open or Close is needed here.
@@ -83,7 +82,6 @@ namespace EksportImport
 				SqlDataAdapter da = new SqlDataAdapter(query,cn);
 				da.SelectCommand.Parameters.AddWithValue("@nazwa_schematu", _queryCondition ?? string.Empty);
 				da.SelectCommand.Parameters.AddWithValue("@kontekst", GlobalSettings.Kontekst.ToString());
-				DataTable dt = new DataTable();
 
 				da.Fill(ds,"ImpXml");
 				cmbImpXmlSchemat.DataSource = ds.Tables["ImpXml"];
@@ -113,7 +111,7 @@ namespace EksportImport
 			// The schema name is sent as VarChar(10); longer values are truncated to 10
 			// characters.
 			SqlParameter  parNazwaSchematu= new SqlParameter("@nazwa_schematu", SqlDbType.VarChar, 10);
-			parNazwaSchematu.Value= _nazwa_schematu.ToString();
+			parNazwaSchematu.Value= _nazwa_schematu;
 			cm.Parameters.Add(parNazwaSchematu);
 			//IdObiektu
 			SqlParameter parIdObiektu = new SqlParameter("@id_obiektu", SqlDbType.Int,10);
@@ -125,7 +123,7 @@ namespace EksportImport
 			cm.Parameters.Add(parKodKontekstu);
 
 			// The connection is always new here, so this check always opens it.
-			if (cn.State.ToString()==	"Closed")
+			if (cn.State == ConnectionState.Closed)
 			{
 				cn.Open();
 			}

@@ -14,7 +14,7 @@ namespace EksportImport
         //************************************************************************************
         private void SaveToDatabase_withDataSet()
         {
-            string pathPlikCsv = txtImpTxtSciezka.Text.ToString();
+            string pathPlikCsv = txtImpTxtSciezka.Text;
 
             if (File.Exists(pathPlikCsv) == false)
             {
@@ -168,12 +168,11 @@ namespace EksportImport
             }
 
             // Uruchomienie procedury SQL po zakończeniu importu danych do bazy.
-            if (impTxtNazwaProc.Text.ToString() != "")
+            if (impTxtNazwaProc.Text != "")
             {
-                bool wykonanoProcedureImport = false;
-                wykonanoProcedureImport = UruchomProcedureSQL(chlImpTxtIdFirmy, chlImpTxtIdMag, chlImpTxtIdObiektu, chlImpTxtIdUzy,
+                bool wykonanoProcedureImport = UruchomProcedureSQL(chlImpTxtIdFirmy, chlImpTxtIdMag, chlImpTxtIdObiektu, chlImpTxtIdUzy,
                                                     chlImpTxtZakresOd, chlImpTxtZakresDo, chlImpTxtKontekst, chlImpTxtIdNadrzednego,
-                                                    chlImpTxtSciezka, impTxtNazwaProc.Text.ToString());
+                                                    chlImpTxtSciezka, impTxtNazwaProc.Text);
 
                 // The confirmation is shown only when UruchomProcedureSQL returns false.
                 if (wykonanoProcedureImport == false)
@@ -265,9 +264,9 @@ namespace EksportImport
             // row count.
             sbc.BatchSize = dt2.Rows.Count;
 
-            // The state is compared by its name. The connection is only opened and disposed,
-            // because the bulk copy uses its own connection.
-            if (edConn2.State.ToString() == "Closed")
+            // The connection is only opened and disposed, because the bulk copy uses its own
+            // connection.
+            if (edConn2.State == ConnectionState.Closed)
             {
                 edConn2.Open();
             }
@@ -288,12 +287,11 @@ namespace EksportImport
             MessageBox.Show("Zaimportowano " + sbc.BatchSize.ToString() + " wierszy do tabeli MAGEXT_IMP_" + sTableNameImp + ".", "Import Export - Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             // Uruchomienie procedury SQL po zakończeniu importu danych do bazy.
-            if (impTxtNazwaProc.Text.ToString() != "")
+            if (impTxtNazwaProc.Text != "")
             {
-                bool wykonanoProcedureImport = false;
-                wykonanoProcedureImport = UruchomProcedureSQL(chlImpTxtIdFirmy, chlImpTxtIdMag, chlImpTxtIdObiektu, chlImpTxtIdUzy,
+                bool wykonanoProcedureImport = UruchomProcedureSQL(chlImpTxtIdFirmy, chlImpTxtIdMag, chlImpTxtIdObiektu, chlImpTxtIdUzy,
                                                 chlImpTxtZakresOd, chlImpTxtZakresDo, chlImpTxtKontekst, chlImpTxtIdNadrzednego,
-                                                chlImpTxtSciezka, impTxtNazwaProc.Text.ToString());
+                                                chlImpTxtSciezka, impTxtNazwaProc.Text);
                 // The confirmation is shown only when UruchomProcedureSQL returns false.
                 if (wykonanoProcedureImport == false)
                 {
@@ -409,7 +407,7 @@ namespace EksportImport
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Nie udało się odczytać konfiguracji! \n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    MessageBox.Show("Nie udało się odczytać konfiguracji! \n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 }
                 finally
                 {
@@ -518,7 +516,7 @@ namespace EksportImport
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Nie udało się odczytać konfiguracji! \n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show("Nie udało się odczytać konfiguracji! \n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
             finally
             {
@@ -534,7 +532,7 @@ namespace EksportImport
         private void btnSave_Direct_Click(object sender, EventArgs e)
         {
             UstawStatus("Trwa import - czekaj...", "Red");
-            if (txtTableName.Text.ToString() != "")
+            if (txtTableName.Text != "")
             {
                 SaveToDatabase_withDataSet();
             }
@@ -553,7 +551,7 @@ namespace EksportImport
             if (fileCSV.Trim() == "") return;
             System.IO.FileInfo fi1 = new System.IO.FileInfo(fileCSV);
             dirCSV = fi1.DirectoryName;
-            FileNameCSV = fi1.Name.ToString();
+            FileNameCSV = fi1.Name;
         }
 
         // Domyślna konfiguracja Eksportu do pliku XML

@@ -52,7 +52,7 @@ namespace EksportImport
                 endNode = endNode.Replace("<dokumenty>", "<dokumenty xmlns=\"http://www.ks-ewd.pl/osoz-edi\">");
                 string xmlBottom = EksportImport.Properties.Resources.XMLbottom;
                 endNode = endNode + "\n" + xmlBottom;
-                System.IO.File.WriteAllText(sciezka.ToString(), endNode);
+                System.IO.File.WriteAllText(sciezka, endNode);
             }
         }
 
@@ -69,7 +69,7 @@ namespace EksportImport
 
             try
             {
-                if (conn.State.ToString() == "Closed")
+                if (conn.State == ConnectionState.Closed)
                 {
                     conn.Open();
                 }
@@ -79,11 +79,11 @@ namespace EksportImport
                 myCommand.CommandTimeout = 0;
 
                 SqlParameter sqlParam1 = new SqlParameter("@ProcImp", System.Data.SqlDbType.VarChar, 100);
-                sqlParam1.Value = txtImpXmlProc.Text.ToString();
+                sqlParam1.Value = txtImpXmlProc.Text;
                 myCommand.Parameters.Add(sqlParam1);
 
                 SqlParameter sqlParam2 = new SqlParameter("@Sciezka", System.Data.SqlDbType.VarChar, 255);
-                sqlParam2.Value = txtImpXmlSciezka.Text.ToString();
+                sqlParam2.Value = txtImpXmlSciezka.Text;
                 myCommand.Parameters.Add(sqlParam2);
 
 
@@ -216,12 +216,12 @@ namespace EksportImport
         public void btnImportXml_Click(object sender, EventArgs e)
         {
             // An empty procedure name stops the import before any file is read.
-            if (txtImpXmlProc.Text.ToString() != "")
+            if (txtImpXmlProc.Text != "")
             {
                 UstawStatus("Trwa import - czekaj...", "Red");
                 DataSet xml = new DataSet();
                 string sciezka = txtImpXmlSciezka.Text.Replace(@"\", @"\\");             // eliminacja konfliktu między \ (backslash) a \\ (backslash, backslash) poprzez duplikację znaków
-                if (System.IO.File.Exists(sciezka.ToString()))
+                if (System.IO.File.Exists(sciezka))
                 {
 
                     // With the flag on, the file is treated as the wrapped export format and only
@@ -230,7 +230,7 @@ namespace EksportImport
                     {
                         System.Text.StringBuilder sb = new System.Text.StringBuilder();
                         string xmlData;                                                         // dane odczytane z pliku
-                        using (System.IO.StreamReader sr = new System.IO.StreamReader(sciezka.ToString()))
+                        using (System.IO.StreamReader sr = new System.IO.StreamReader(sciezka))
                         {
                             string line;
                             while ((line = sr.ReadLine()) != null)
@@ -257,12 +257,12 @@ namespace EksportImport
                         // ReadXml a well-formed fragment.
                         dokumenty[0] = dokumenty[0] + "</dokumenty>";
                         StringReader theReader = new StringReader(dokumenty[0]);
-                        XmlReadMode value = xml.ReadXml(theReader);
+                        xml.ReadXml(theReader);
 
                     }
                     else
                     {
-                        XmlReadMode value = xml.ReadXml(sciezka.ToString());
+                        xml.ReadXml(sciezka);
                     }
 
                     // The DataSet is written back out as XML, so the procedure gets the DataSet's
@@ -273,12 +273,10 @@ namespace EksportImport
                     {
                         SqlParameter xmlDataToImport = new SqlParameter("@XmlData", System.Data.SqlDbType.Xml);
                         xmlDataToImport.Value = xmlData2;
-                        bool status = false;
-
                         // The overload returns false on success and true after it has already
                         // shown its own error, so the success message and closing the form depend
                         // on false.
-                        status = UruchomProcedureSQL(chlImpXmlIdFirmy, chlImpXmlIdMag, chlImpXmlIdObiektu, chlImpXmlIdUzy, chlImpXmlZakresOd, chlImpXmlZakresDo, chlImpXmlKontekst, chlImpXmlIdNadrzednego, chlImpXmlSciezka, txtImpXmlProc.Text.ToString(), chlImpXmData, xmlDataToImport);
+                        bool status = UruchomProcedureSQL(chlImpXmlIdFirmy, chlImpXmlIdMag, chlImpXmlIdObiektu, chlImpXmlIdUzy, chlImpXmlZakresOd, chlImpXmlZakresDo, chlImpXmlKontekst, chlImpXmlIdNadrzednego, chlImpXmlSciezka, txtImpXmlProc.Text, chlImpXmData, xmlDataToImport);
                         if (status == false)
                         {
                             UstawStatus("Dane zostały zaimportowane");
@@ -291,7 +289,7 @@ namespace EksportImport
                     catch (Exception ex)
                     {
                         UstawStatus("Operacja importu nie udała się.", "Red");
-                        MessageBox.Show("Nie udało zapisać się informacji w bazie danych!\r\n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Nie udało zapisać się informacji w bazie danych!\r\n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                 }
@@ -332,9 +330,6 @@ namespace EksportImport
 
                     if (chXmlData.Checked)
                     {
-                        SqlParameter sqlParam0 = new SqlParameter("@xmldata", System.Data.SqlDbType.Xml);
-
-                        sqlParam0.Value = Convert.ToString(xmlData);
                         // The parameter object passed in by the caller is the one sent, under the
                         // name the caller gave it.
                         cmd.Parameters.Add(xmlData);
@@ -409,11 +404,11 @@ namespace EksportImport
                         // Sent as NVarChar with no size, so the length is taken from the text when
                         // the command runs.
                         SqlParameter sqlParam9 = new SqlParameter("@Sciezka", System.Data.SqlDbType.NVarChar);
-                        sqlParam9.Value = txtImpXmlSciezka.Text.ToString();
+                        sqlParam9.Value = txtImpXmlSciezka.Text;
                         cmd.Parameters.Add(sqlParam9);
                     }
 
-                    if (conn.State.ToString() == "Closed")
+                    if (conn.State == ConnectionState.Closed)
                     {
                         conn.Open();
                     }
@@ -427,7 +422,7 @@ namespace EksportImport
                 catch (Exception ex)
                 {
                     UstawStatus("Operacja importu nie udała się.", "Red");
-                    MessageBox.Show("Wystąpił problem z wykonaniem procedury  " + ProcName.ToString() + "\r\n\r\n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Wystąpił problem z wykonaniem procedury  " + ProcName + "\r\n\r\n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     status = true;
                     return status;
 
@@ -514,11 +509,11 @@ namespace EksportImport
                     if (chSciezka.Checked)
                     {
                         SqlParameter sqlParam9 = new SqlParameter("@Sciezka", System.Data.SqlDbType.NVarChar);
-                        sqlParam9.Value = txtImpTxtSciezka.Text.ToString();
+                        sqlParam9.Value = txtImpTxtSciezka.Text;
                         cmd.Parameters.Add(sqlParam9);
                     }
 
-                    if (conn.State.ToString() == "Closed")
+                    if (conn.State == ConnectionState.Closed)
                     {
                         conn.Open();
                     }
@@ -531,7 +526,7 @@ namespace EksportImport
 
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Wystąpił problem z wykonaniem procedury " + ProcName.ToString() + "\r\n\r\n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Wystąpił problem z wykonaniem procedury " + ProcName + "\r\n\r\n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     status = true;
                     return status;
 
@@ -589,7 +584,7 @@ namespace EksportImport
 
             DataSet xml = new DataSet();
             // The table name is joined into the download address as is, with ".xml" added.
-            XmlReadMode value = xml.ReadXml("http://www.nbp.pl/kursy/xml/" + wierszZapisu + ".xml");
+            xml.ReadXml("http://www.nbp.pl/kursy/xml/" + wierszZapisu + ".xml");
             // The first table of the parsed document holds the header with the publication date,
             // the second holds the rate rows shown in the grid.
             dataPublikacji = xml.Tables[0].Rows[0]["data_publikacji"].ToString();
@@ -617,7 +612,7 @@ namespace EksportImport
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Nie udało się pobrać z serwera informacji o tabelach kursów walut!\r\n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Nie udało się pobrać z serwera informacji o tabelach kursów walut!\r\n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -632,17 +627,16 @@ namespace EksportImport
             using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 string importXMLSQL = "INSERT INTO MAGGEN_kursy_imp(xml_data) values (@dane)";
-                string ImportProcName = txtImpWalProc.Text.ToString();
 
                 try
                 {
                     SqlCommand cmd = new SqlCommand(importXMLSQL, conn);
 
                     SqlParameter xmlData2 = new SqlParameter("@dane", System.Data.SqlDbType.Xml);
-                    xmlData2.Value = Convert.ToString(xmlData);
+                    xmlData2.Value = xmlData;
                     cmd.Parameters.Add(xmlData2);
 
-                    if (conn.State.ToString() == "Closed")
+                    if (conn.State == ConnectionState.Closed)
                     {
                         conn.Open();
                     }
@@ -655,7 +649,7 @@ namespace EksportImport
 
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Nie udało zapisać się informacji w bazie danych!\r\n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("Nie udało zapisać się informacji w bazie danych!\r\n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
             }
@@ -669,7 +663,7 @@ namespace EksportImport
             PobierzListeTablic();
             string[] result = PobierzKursyTablica();
             ZapiszKursyDoBazy(result[0]);
-            string dataPublikacji = result[1].ToString();
+            string dataPublikacji = result[1];
 
             SqlParameter xmlData = new SqlParameter("@XmlData", System.Data.SqlDbType.Xml);
             xmlData.Value = result[0];
@@ -691,7 +685,7 @@ namespace EksportImport
             catch (Exception ex)
             {
                 UstawStatus("Operacja importu nie udała się.", "Red");
-                MessageBox.Show("Nie udało się pobrać kursów walut!\r\n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Nie udało się pobrać kursów walut!\r\n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -704,7 +698,7 @@ namespace EksportImport
 
             try
             {
-                if (conn.State.ToString() == "Closed")
+                if (conn.State == ConnectionState.Closed)
                 {
                     conn.Open();
                 }
@@ -713,7 +707,7 @@ namespace EksportImport
                 myCommand.CommandTimeout = 0;
 
                 SqlParameter sqlParam1 = new SqlParameter("@ProcImp", System.Data.SqlDbType.VarChar, 100);
-                sqlParam1.Value = txtImpWalProc.Text.ToString();
+                sqlParam1.Value = txtImpWalProc.Text;
                 myCommand.Parameters.Add(sqlParam1);
 
 
@@ -818,7 +812,7 @@ namespace EksportImport
 
             catch (SqlException ex)
             {
-                MessageBox.Show("Nie udało się zapisać nowej konfiguracji!\r\n" + ex.Message.ToString(), "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("Nie udało się zapisać nowej konfiguracji!\r\n" + ex.Message, "Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
             finally
@@ -887,7 +881,6 @@ namespace EksportImport
 
 				SqlDataAdapter adapter = new SqlDataAdapter(queryString, conn);
 				adapter.SelectCommand.Parameters.AddWithValue("@NazwaSchematu", _queryCondition ?? "");
-				DataTable dt = new DataTable();
 				adapter.Fill(dataset, "ExTxt");
 
 				cmbExTxtSchemat.DataSource = dataset.Tables["ExTxt"];
@@ -920,7 +913,6 @@ namespace EksportImport
 
                 SqlDataAdapter adapter = new SqlDataAdapter(queryString, conn);
                 adapter.SelectCommand.Parameters.AddWithValue("@NazwaSchematu", _queryCondition ?? "");
-                DataTable dt = new DataTable();
                 cnt = adapter.Fill(dataset, "ImpTxt");
                 if (cnt > 0)
                 {

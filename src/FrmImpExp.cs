@@ -507,11 +507,11 @@ namespace EksportImport
             {
                 if (rdbSrednik.Checked)
                 {
-                    return System.Convert.ToChar(";");
+                    return ';';
                 }
                 else if (rdbTabulator.Checked)
                 {
-                    return System.Convert.ToChar("\t");
+                    return '\t';
                 }
                 else if (rdbInny.Checked)
                 {
@@ -523,12 +523,12 @@ namespace EksportImport
                     {
                         MessageBox.Show("Nieprawidłowy separator importu danych.", @"Import Export - Ostrzeżenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         rdbSrednik.Checked = true;
-                        return System.Convert.ToChar(";");
+                        return ';';
                     }
                 }
                 else
                 {
-                    return System.Convert.ToChar(";");
+                    return ';';
                 }
             }
         }
@@ -622,10 +622,10 @@ namespace EksportImport
         {
             UstawStatus("Trwa eksport - czekaj...", "Red");
 
-            if (exNazwaProcedury.Text.ToString() != "")
+            if (exNazwaProcedury.Text != "")
             {
 
-                if (ExpToCsvFile(exTxtSciezka.Text.ToString()) == false) return;
+                if (ExpToCsvFile(exTxtSciezka.Text) == false) return;
                
                 string m_AdresDo = txtAdresDo.Text;
                 // The attachment is the export path, so the file that is sent is the one just
@@ -678,9 +678,9 @@ namespace EksportImport
             {
 
                 SqlConnection conn = new SqlConnection(GlobalSettings.Conn);
-                SqlCommand cmd = new SqlCommand(exNazwaProcedury.ToString());
+                SqlCommand cmd = new SqlCommand();
                 cmd.Connection = conn;
-                cmd.CommandText = exNazwaProcedury.Text.ToString();
+                cmd.CommandText = exNazwaProcedury.Text;
                 cmd.CommandTimeout = 0;
                 cmd.CommandType = CommandType.StoredProcedure;
                 if (chlExTxtIdFirmy.Checked == true)
@@ -810,13 +810,13 @@ namespace EksportImport
             catch (SqlException sqlEx)
             {
                 UstawStatus("Operacja nie udała się.", "Red");
-                MessageBox.Show(sqlEx.Message.ToString(), @"Import Export - Ostrzeżenie",
+                MessageBox.Show(sqlEx.Message, @"Import Export - Ostrzeżenie",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             catch (Exception ex)
             {
                 UstawStatus("Operacja nie udała się.", "Red");
-                MessageBox.Show(ex.Message.ToString() + "Operacja eksportu do pliku TXT nie powiodła się!",
+                MessageBox.Show(ex.Message + "Operacja eksportu do pliku TXT nie powiodła się!",
                     @"Import Export - Ostrzeżenie",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -859,7 +859,7 @@ namespace EksportImport
             Otworz.RestoreDirectory = true;
             if (Otworz.ShowDialog() == DialogResult.OK)
             {
-                ImpTxtSciezkaPliku.Text = Otworz.FileName.ToString();
+                ImpTxtSciezkaPliku.Text = Otworz.FileName;
             }
         }
         /// <summary>

@@ -75,7 +75,7 @@ namespace EksportImport
                 SqlCommand cmd = new SqlCommand(zapytanie, conn);
                 // The connection was just created, so it is always closed here and is always
                 // opened.
-                if (conn.State.ToString() == "Closed") { conn.Open(); }
+                if (conn.State == ConnectionState.Closed) { conn.Open(); }
                 SqlDataReader rdr = cmd.ExecuteReader();
                 while (rdr.Read())
                 {
@@ -251,7 +251,7 @@ namespace EksportImport
                     // sender e-mail, subject and body may be empty.
                     if (chkDomEmail.Checked || (txtSerwer.Text != "" && txtPort.Text != "" && txtUzytkownik.Text != "" && txtHaslo.Text != ""))
                     {
-                        if (conn.State.ToString() != "Open")
+                        if (conn.State != ConnectionState.Open)
                         {
                             conn.Open();
                         }
@@ -288,7 +288,7 @@ namespace EksportImport
                 SqlCommand cmd = new SqlCommand(zapytanie, conn);
                 // As in WyslijEmail, the fresh connection is always closed here and is always
                 // opened.
-                if (conn.State.ToString() == "Closed") { conn.Open(); }
+                if (conn.State == ConnectionState.Closed) { conn.Open(); }
                 SqlDataReader rdr = cmd.ExecuteReader();
                 while (rdr.Read())
                 {

@@ -79,7 +79,7 @@ namespace EksportImport
 
                         if ((txtSerwerFtp.Text != "" && txtUzytkownikFtp.Text != "" && txtHasloFtp.Text != ""))
                         {
-                            if (cn.State.ToString() != "Open")
+                            if (cn.State != ConnectionState.Open)
                             {
                                 cn.Open();
                             }
@@ -116,7 +116,7 @@ namespace EksportImport
                 SqlConnection conn = new SqlConnection(GlobalSettings.Conn);
                 SqlCommand cmd = new SqlCommand(query, conn);
 
-                if (conn.State.ToString() == "Closed")
+                if (conn.State == ConnectionState.Closed)
                 {
                     conn.Open();
                 }
@@ -172,7 +172,7 @@ namespace EksportImport
                 SqlConnection conn = new SqlConnection(GlobalSettings.Conn);
                 SqlCommand cmd = new SqlCommand(query, conn);
 
-                if (conn.State.ToString() == "Closed")
+                if (conn.State == ConnectionState.Closed)
                 {
                     conn.Open();
                 }
