@@ -23,8 +23,7 @@ namespace EksportImport
             doc.Load(xml); // Nadanie zmiennej przechowującej dane XML
             if (ckbUzywajKodowania.Checked) // Tworzenie nagłówka
             {
-                System.Xml.XmlDeclaration xmldecl;
-                xmldecl = doc.CreateXmlDeclaration("1.0", cmbListaKodowania.Text, null);
+                System.Xml.XmlDeclaration xmldecl = doc.CreateXmlDeclaration("1.0", cmbListaKodowania.Text, null);
                 // A processing instruction at the top is kept below the new declaration, because a
                 // declaration is only valid as the first node.
                 if (doc.FirstChild is System.Xml.XmlProcessingInstruction)

@@ -45,7 +45,7 @@ namespace EksportImport
             set { _sqlHaslo = value; }
         }
         /// <summary>
-        /// Connection string passed as-is to every SqlConnection in KonfiguracjaEmail. It is not
+        /// Connection string passed as-is to every SqlConnection of the program. It is not
         /// built from Server, BazaDanych, SqlUzytkownik or SqlHaslo here, so changing those alone
         /// does not change where queries go.
         /// </summary>
@@ -106,8 +106,7 @@ namespace EksportImport
         /// </summary>
         public static string PodajParametryGlo()
         {
-            string t;
-            t = "Id firmy: " + _IdFirmy + "\r\n" +
+            return "Id firmy: " + _IdFirmy + "\r\n" +
                 "Id magazynu: " + _IdMagazynu + "\r\n" +
                 "Id obiektu: " + _IdObiektu + "\r\n" +
                 "Id uzytkownika: " + _IdUzytkownika + "\r\n" +
@@ -115,7 +114,6 @@ namespace EksportImport
                 "Zakres daty do: " + _ZakresDo + "\r\n" +
                 "Kontekst: " + _Kontekst + "\r\n" +
                 "Id nadrzednego: " + _IdNadrzednego + "\r\n";
-            return t;
         }
         public static Boolean FormatKS
         {

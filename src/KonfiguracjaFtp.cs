@@ -109,10 +109,9 @@ namespace EksportImport
         /// </summary>
         private void OdczytajKonfiguracjeFTPfrm()
         {
-            string query;
             try
             {
-                query = "select kod, wartosc, tresc from MAGEXT_ks_konf_ie_server where kod like 'FTP_%'";
+                string query = "select kod, wartosc, tresc from MAGEXT_ks_konf_ie_server where kod like 'FTP_%'";
                 SqlConnection conn = new SqlConnection(GlobalSettings.Conn);
                 SqlCommand cmd = new SqlCommand(query, conn);
 
@@ -167,8 +166,7 @@ namespace EksportImport
 	            String user = "";
 		        String pass = "";
 
-                string query;
-                query = "select kod, wartosc, tresc from MAGEXT_ks_konf_ie_server where kod like 'FTP_%'";
+                string query = "select kod, wartosc, tresc from MAGEXT_ks_konf_ie_server where kod like 'FTP_%'";
                 SqlConnection conn = new SqlConnection(GlobalSettings.Conn);
                 SqlCommand cmd = new SqlCommand(query, conn);
 
