@@ -149,7 +149,7 @@ namespace EksportImport
             this.grpImpXmlGl = new System.Windows.Forms.GroupBox();
             this.label3 = new System.Windows.Forms.Label();
             this.cmbImpXmlSchemat = new System.Windows.Forms.ComboBox();
-            this.grpImXmlParams = new System.Windows.Forms.GroupBox();
+            this.grpImpXmlParams = new System.Windows.Forms.GroupBox();
             this.chlImpXmlSciezka = new System.Windows.Forms.CheckBox();
             this.chlImpXmlIdNadrzednego = new System.Windows.Forms.CheckBox();
             this.chlImpXmlKontekst = new System.Windows.Forms.CheckBox();
@@ -223,7 +223,7 @@ namespace EksportImport
             this.grpExXmlParams.SuspendLayout();
             this.tpImportXml.SuspendLayout();
             this.grpImpXmlGl.SuspendLayout();
-            this.grpImXmlParams.SuspendLayout();
+            this.grpImpXmlParams.SuspendLayout();
             this.tpImpWal.SuspendLayout();
             this.grpImpKur.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvKursy)).BeginInit();
@@ -1640,7 +1640,7 @@ namespace EksportImport
             // 
             this.grpImpXmlGl.Controls.Add(this.label3);
             this.grpImpXmlGl.Controls.Add(this.cmbImpXmlSchemat);
-            this.grpImpXmlGl.Controls.Add(this.grpImXmlParams);
+            this.grpImpXmlGl.Controls.Add(this.grpImpXmlParams);
             this.grpImpXmlGl.Controls.Add(this.btnZapiszKonfImpXml);
             this.grpImpXmlGl.Controls.Add(this.btnImportXml);
             this.grpImpXmlGl.Controls.Add(this.lblSciezkaImpXml);
@@ -1675,24 +1675,24 @@ namespace EksportImport
             this.tlTp.SetToolTip(this.cmbImpXmlSchemat, "Wybierz konfigurację modułu z listy.");
             this.cmbImpXmlSchemat.SelectedIndexChanged += new System.EventHandler(this.cmbImpXmlSchemat_SelectedIndexChanged);
             // 
-            // grpImXmlParams
+            // grpImpXmlParams
             // 
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlSciezka);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlIdNadrzednego);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlKontekst);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlZakresDo);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlZakresOd);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlIdUzy);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlIdObiektu);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlIdMag);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmlIdFirmy);
-            this.grpImXmlParams.Controls.Add(this.chlImpXmData);
-            this.grpImXmlParams.Location = new System.Drawing.Point(8, 79);
-            this.grpImXmlParams.Name = "grpImXmlParams";
-            this.grpImXmlParams.Size = new System.Drawing.Size(467, 151);
-            this.grpImXmlParams.TabIndex = 1;
-            this.grpImXmlParams.TabStop = false;
-            this.grpImXmlParams.Text = "Zmienne przekazywane do modułu";
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlSciezka);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlIdNadrzednego);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlKontekst);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlZakresDo);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlZakresOd);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlIdUzy);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlIdObiektu);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlIdMag);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmlIdFirmy);
+            this.grpImpXmlParams.Controls.Add(this.chlImpXmData);
+            this.grpImpXmlParams.Location = new System.Drawing.Point(8, 79);
+            this.grpImpXmlParams.Name = "grpImpXmlParams";
+            this.grpImpXmlParams.Size = new System.Drawing.Size(467, 151);
+            this.grpImpXmlParams.TabIndex = 1;
+            this.grpImpXmlParams.TabStop = false;
+            this.grpImpXmlParams.Text = "Zmienne przekazywane do modułu";
             // 
             // chlImpXmlSciezka
             // 
@@ -2281,8 +2281,8 @@ namespace EksportImport
             this.tpImportXml.ResumeLayout(false);
             this.grpImpXmlGl.ResumeLayout(false);
             this.grpImpXmlGl.PerformLayout();
-            this.grpImXmlParams.ResumeLayout(false);
-            this.grpImXmlParams.PerformLayout();
+            this.grpImpXmlParams.ResumeLayout(false);
+            this.grpImpXmlParams.PerformLayout();
             this.tpImpWal.ResumeLayout(false);
             this.grpImpKur.ResumeLayout(false);
             this.grpImpKur.PerformLayout();

@@ -116,7 +116,7 @@ namespace EksportImport
         private System.Windows.Forms.CheckBox chlExTxtIdObiektu;
         private System.Windows.Forms.CheckBox chlExTxtIdMag;
         private System.Windows.Forms.CheckBox chlExTxtIdFirmy;
-        private System.Windows.Forms.GroupBox grpImXmlParams;
+        private System.Windows.Forms.GroupBox grpImpXmlParams;
         private System.Windows.Forms.CheckBox chlImpXmData;
         private System.Windows.Forms.Label lblSqlRowsLicznik;
         private System.Windows.Forms.GroupBox grpImpTxtSepTxt;
