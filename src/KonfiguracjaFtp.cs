@@ -213,18 +213,16 @@ namespace EksportImport
                     request.UseBinary = false;
                     request.KeepAlive = false;
 
-                    //load the file       
-                    StreamReader sourceStream = new StreamReader(_plik);
+                    //load the file as its own bytes
+                    byte[] fileContents = File.ReadAllBytes(_plik);
 
-                    UTF8Encoding enc = new UTF8Encoding(false); // False bez BOM
-                    string encodedString = sourceStream.ReadToEnd();
-                    byte[] fileContents = enc.GetBytes(encodedString);
+                    byte[] bom = new UTF8Encoding(true).GetPreamble();
+                    int start = fileContents.Length >= bom.Length && fileContents[0] == bom[0] && fileContents[1] == bom[1] && fileContents[2] == bom[2] ? bom.Length : 0; // bez BOM UTF-8
 
-                    sourceStream.Close();
-                    request.ContentLength = fileContents.Length;
+                    request.ContentLength = fileContents.Length - start;
                     using (Stream requestStream = request.GetRequestStream())
                     {
-                        requestStream.Write(fileContents, 0, fileContents.Length);
+                        requestStream.Write(fileContents, start, fileContents.Length - start);
                     }
 
                     FtpWebResponse response = (FtpWebResponse)request.GetResponse();            

@@ -11,11 +11,12 @@ namespace EksportImport.Tests
         readonly Erp erp;
         public SendTests(Erp erp) { this.erp = erp; }
 
-        void ExportAndSend(string file, bool email, int times = 1)
+        void ExportAndSend(string file, bool email, int times = 1, bool windows1250 = false)
         {
             Ui.Run(() =>
             {
                 FrmImpExp form = erp.Open();
+                if (windows1250) form.Get<RadioButton>("rbWindows1250").Checked = true;
                 form.Get<CheckBox>("chkTXTWyslijEmail").Checked = true;
                 form.Get<RadioButton>(email ? "rdbTxtEmail" : "rdbTxtFtp").Checked = true;
                 form.Get<TextBox>("txtAdresDo").Text = "odbiorca@example.com";
@@ -79,6 +80,9 @@ namespace EksportImport.Tests
             Assert.True(Ui.Said("Wysyłanie pliku zakończono"), string.Join("|", Ui.Messages));
             Assert.Equal(6, Ui.Messages.Count);
             Assert.Equal(File.ReadAllLines(file), File.ReadAllLines(Path.Combine(folder, "ftp.csv")));
+            // A windows-1250 export ("Śruba M6") reaches the server as its own bytes.
+            ExportAndSend(file, false, 1, true);
+            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(folder, "ftp.csv")));
         }
     }
 }
